@@ -16,7 +16,7 @@ public class DoorController : MonoBehaviour {
 		case (int)GamesManager.Asignaturas.Ingles:
 			gameObject.GetComponent<SpriteRenderer>().sprite = DoorIngles;
 			break;
-		case (int)GamesManager.Asignaturas.Lenguaje:
+		case (int)GamesManager.Asignaturas.Lengua:
 			gameObject.GetComponent<SpriteRenderer>().sprite = DoorLengua;
 			break;
 		}
@@ -34,7 +34,7 @@ public class DoorController : MonoBehaviour {
 		case (int)GamesManager.Asignaturas.Ingles:
 			gameObject.GetComponent<SpriteRenderer>().sprite = DoorIngles;
 			break;
-		case (int)GamesManager.Asignaturas.Lenguaje:
+		case (int)GamesManager.Asignaturas.Lengua:
 			gameObject.GetComponent<SpriteRenderer>().sprite = DoorLengua;
 			break;
 		}

@@ -523,7 +523,7 @@ public class LevelController : MonoBehaviour {
 	
 	public virtual void CatchWord(GameObject word){}
 	
-	public virtual void RightPosition (GameObject word){
+	public virtual void RightPosition (GameObject word = null){
 		if(level5Bonus){
 			this.NextExerciseBonus5Level(false , true); 
 			// Only in bonus mode: the counter is updated after the right answer has added time.
@@ -579,7 +579,7 @@ public class LevelController : MonoBehaviour {
 		}
 	}
 
-	public virtual void FailExercise(GameObject word)
+	public virtual void FailExercise(GameObject word = null)
 	{
 		//@@Comprobamos que no sea el último exercise
 		if(this.exerciseNow < this.exercise)

@@ -464,7 +464,7 @@ public class MenuGames : MonoBehaviour {
 		
 		switch(PantallaActual){
 
-		case PantallasMenuPrincipalGames.Principal:
+		case PantallasMenuPrincipalGames.Login:
 			blockBackground = true;
 			if(PlayerController.getInstance()._login)
 			{

@@ -46,7 +46,7 @@ public class NubePensamientoController : MonoBehaviour {
 	/// </summary>
 	public void Abrir(Vector2 Position, string Text, LadoPantalla Lado){
 		
-		if(Lado == LadoPantalla.der){
+		if(Lado == LadoPantalla.Derecha){
 			Cerrar();
 			ActualGO = GODer;
 			TextDer.text = Text;
