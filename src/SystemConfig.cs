@@ -17,7 +17,7 @@ public class SystemConfig
 	}
 
 	public CompilarPlataforma TipoCompilarPlataforma = CompilarPlataforma.GameCenter;
-	public readonly string _url = "http://plataforma.game-platform.example/";
+	public readonly string _url = System.Environment.GetEnvironmentVariable("PLATAFORMA_URL") ?? "http://plataforma.game-platform.example/";
 	public readonly string version = "1.31";
 
 	private bool soundFXActivos = true;

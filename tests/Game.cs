@@ -14,6 +14,33 @@ public static class Game
 		return Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".json");
 	}
 
+	public static LanguageController Text { get { return LanguageController.getInstance(); } }
+
+	// Runs until the scene is loaded and drawn once.
+	public static void ToScene(string scene, float seconds = 30f)
+	{
+		Xunit.Assert.True(Host.RunUntil(() => Host.Scene == scene, seconds), "still in " + Host.Scene);
+		Host.Frame();
+	}
+
+	public static void Click(string text, int nth = 0)
+	{
+		Xunit.Assert.True(Host.ClickGUI(text, nth), "no control \"" + text + "\" on screen");
+	}
+
+	public static bool Shows(string text, float seconds = 2f)
+	{
+		return Host.RunUntil(() => Host.IsDrawn(text), seconds);
+	}
+
+	// Logs in from the form of SceneLogin.
+	public static void LogIn(string user, string password)
+	{
+		Host.TypeInto(0, user);
+		Host.TypeInto(1, password);
+		Click(Text.ButtonAccess);
+	}
+
 	public static void Start(string scene = "SceneLoad", RuntimePlatform platform = RuntimePlatform.WindowsPlayer, string prefs = null, string server = null)
 	{
 		Options o = new Options { Scene = scene, Platform = platform, Prefs = prefs ?? NewPrefs(), Server = server };

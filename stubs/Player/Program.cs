@@ -117,10 +117,11 @@ namespace PlayerHost
 				case "resume": Host.Pause(false); Host.Frame(); break;
 				case "until":
 					if (!Host.RunUntil(() => Host.Scene == w[1], w.Length > 2 ? F(w[2]) : 30f)) print("! still in " + Host.Scene);
+					Host.Frame();
 					break;
 				case "print":
 					print("== " + Host.Scene + " t=" + Time.time.ToString("F2"));
-					foreach (DrawnControl c in Host.Drawn) if (c.Kind != "texture" && (c.Text != "" || c.Kind == "button")) print("   " + c);
+					foreach (DrawnControl c in Host.Drawn) if (c.Kind != "texture" && (c.Text != "" || c.Kind != "label")) print("   " + c);
 					break;
 				case "objects":
 					foreach (GameObject go in Host.Objects) if (go.transform.parent == null) print("   " + go.name + (go.activeSelf ? "" : " (inactive)") + " " + go.transform.position);

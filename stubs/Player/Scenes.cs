@@ -12,6 +12,7 @@ namespace PlayerHost
 		public static void RegisterAll()
 		{
 			General();
+			Login();
 		}
 
 		// ---- helpers for building scene and prefab objects ----
@@ -80,9 +81,6 @@ namespace PlayerHost
 				Add<SceneLoad>(load, s => { s.Logotipo = Host.Texture("Logotipo", 1024, 512); s.CompilarPlataforma = SystemConfig.CompilarPlataforma.GameCenter; });
 				Add<SceneLoadMusic>(load);
 			});
-
-			// Filled by the login issue; until then only the name is registered.
-			Host.RegisterScene("SceneLogin", () => MainCamera());
 
 			Host.RegisterPrefab("Prefabs/General/GEplayerController", () =>
 			{

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's immediate-mode GUI: GUI, GUILayout, GUIStyle, GUISkin, GUIContent,
 // Event. Controls lay out as drawn (through GUI.matrix, groups, scroll views and windows); a press and
 // release inside a Button makes it return true on the release frame, the front-most control taking
-// the press; text typed by the host comes back from the focused TextField. Each frame keeps the list
+// the press; text the host types into a field (replacing its content) comes back from that TextField. Each frame keeps the list
 // of what was drawn for the host.
 using System;
 using System.Collections.Generic;
@@ -300,7 +300,7 @@ namespace UnityEngine
 			if (typed.TryGetValue(field, out add))
 			{
 				typed.Remove(field);
-				text = add == null ? "" : text + add;
+				text = add ?? "";
 				if (maxLength > 0 && text.Length > maxLength) text = text.Substring(0, maxLength);
 				changed = true;
 			}

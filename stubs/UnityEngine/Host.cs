@@ -186,7 +186,7 @@ namespace EngineHost
 		}
 		// Taps a point given in GUI coordinates (origin top-left).
 		public static void TapGUI(Vector2 guiPoint) { Tap(new Vector2(guiPoint.x, Screen.height - guiPoint.y)); }
-		// Text for the n-th text or password field drawn, as if typed into it.
+		// Text for the n-th text or password field drawn, replacing what it held, as if typed into it.
 		public static void TypeInto(int fieldIndex, string text) { GUI.typed[fieldIndex] = text; Frame(); }
 		public static void Type(string text) { if (GUI.focusedField >= 0) TypeInto(GUI.focusedField, text); }
 
