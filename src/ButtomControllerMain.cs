@@ -77,6 +77,11 @@ public class ButtomControllerMain : MonoBehaviour
 		MenuStartController._enabledMenu = true;
 	}
 
+	void OnMouseDown ()
+	{
+		Refresh ();
+	}
+
 	public void Back()
 	{
 		// necesitamos antes de retroceder activar la animacion de cambio de camara

@@ -61,7 +61,14 @@ namespace UnityEngine
 			GameObject go = target as GameObject ?? (target is Component ? ((Component)target).gameObject : null);
 			if (go != null) go.transform.root.gameObject.dontDestroy = true;
 		}
-		public static Object[] FindObjectsOfType(Type type) { return World.FindObjectsOfType(type).ToArray(); }
+		// An array of the requested type, as Unity gives it, so "as T[]" works.
+		public static Object[] FindObjectsOfType(Type type)
+		{
+			List<Object> all = World.FindObjectsOfType(type);
+			Object[] r = (Object[])Array.CreateInstance(typeof(Object).IsAssignableFrom(type) ? type : typeof(Object), all.Count);
+			all.CopyTo(r);
+			return r;
+		}
 		public static Object FindObjectOfType(Type type)
 		{
 			List<Object> all = World.FindObjectsOfType(type);
