@@ -262,6 +262,10 @@ public class BallControllerMatematicas1 : MonoBehaviour
 				{
 					level.GetComponent<Level3ControllerMatematicas1> ().BallInBasket (this.gameObject, collisionInfo.gameObject);
 				}
+				if (level.GetComponent<Level4ControllerMatematicas1>() != null) 
+				{
+					level.GetComponent<Level4ControllerMatematicas1> ().BallInBasket (this.gameObject, collisionInfo.gameObject);
+				}
 				if (level.GetComponent<Level5ControllerMatematicas1>() != null) 
 				{
 					// Level 5 only accepts the ball if the basket is still empty.

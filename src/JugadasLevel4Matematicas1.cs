@@ -64,7 +64,7 @@ public class JugadasLevel4Matematicas1 : MonoBehaviour {
 			new Jugada4Matematicas1(7, 42, 2, 49, 5),
 			new Jugada4Matematicas1(8, 23, 24, 49, 2),
 			new Jugada4Matematicas1(9, 11, 21, 38, 6),
-			new Jugada4Matematicas1(10, 12, 29, 46, 1),
+			new Jugada4Matematicas1(10, 12, 29, 42, 1),
 			new Jugada4Matematicas1(11, 17, 3, 29, 9),
 			new Jugada4Matematicas1(12, 25, 6, 49, 18),
 			new Jugada4Matematicas1(13, 24, 25, 50, 1)	

@@ -196,7 +196,7 @@ public class LevelController : MonoBehaviour {
 		
 		//averiguamos los segundos que te llevó hacerlo
 		this.timeToHitExercise = Time.time-this.timeOffSetExercise;
-		MetricsController.getInstance().NewMetricPlay(partida,GamesManager.getInstance().myGameSelect.Configtitle , this.rightsExercise,this.failsExercise,this.timeToHitExercise);
+		MetricsController.getInstance().NewMetricPlay(partida,getPlayDescription() , this.rightsExercise,this.failsExercise,this.timeToHitExercise);
 		this.isNextExercise = true;
 		// Restart the per-exercise clock so the next exercise's time is measured from here.
 		this.timeOffSetExercise = Time.time;
@@ -371,7 +371,7 @@ public class LevelController : MonoBehaviour {
 						this.timeToHitExercise = Time.time-this.timeOffSetExercise;
 						MetricsController.getInstance().SaveMetricNoEndMove(
 							partida,
-							GamesManager.getInstance().myGameSelect.Configtitle , 
+							getPlayDescription() , 
 							this.timeToHitExercise,
 							this.failsExercise
 							);

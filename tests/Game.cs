@@ -41,6 +41,34 @@ public static class Game
 		Click(Text.ButtonAccess);
 	}
 
+	// Opens a game scene as JUGAR does (the catalogue entry selected, the player's level set), at the
+	// given level, and waits for its start menu.
+	public static void Play(string scene, int level = 1, int playerLevel = 1, string server = null, string prefs = null)
+	{
+		Start(server: server, prefs: prefs);
+		ToScene("SceneLogin");
+		GamesManager.getInstance().myGameSelect = GamesManager.getInstance().myListSystemGames.Find(j => j.Configscenegame == scene);
+		PlayerController.getInstance()._level = playerLevel;
+		PlayerController.getInstance()._levelActualPlay = level;
+		Host.LoadScene(scene);
+		Xunit.Assert.True(Host.RunUntil(() => MenuStartController._enabledMenu, 2f));
+		Host.Frame();
+	}
+
+	// The start menu's Play: the level is built.
+	public static void StartLevel()
+	{
+		Click("StartPlay-button");
+		Xunit.Assert.True(Host.RunUntil(() => GameObject.Find("Level") != null, 2f), "no level");
+		Host.Frame();
+	}
+
+	public static T Level<T>() where T : Component
+	{
+		GameObject level = GameObject.Find("Level");
+		return level == null ? null : level.GetComponent<T>();
+	}
+
 	public static void Start(string scene = "SceneLoad", RuntimePlatform platform = RuntimePlatform.WindowsPlayer, string prefs = null, string server = null)
 	{
 		Options o = new Options { Scene = scene, Platform = platform, Prefs = prefs ?? NewPrefs(), Server = server };

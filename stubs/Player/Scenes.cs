@@ -13,6 +13,25 @@ namespace PlayerHost
 		{
 			General();
 			Login();
+			GameFrame();
+			Matematicas1();
+			Matematicas2();
+			Matematicas3();
+			Matematicas4();
+			Matematicas5();
+			Matematicas6();
+			Lengua1();
+			Lengua2();
+			Lengua3();
+			Lengua4();
+			Lengua5();
+			Lengua6();
+			Ingles1();
+			Ingles2();
+			Ingles3();
+			Ingles4();
+			Ingles5();
+			Ingles6();
 		}
 
 		// ---- helpers for building scene and prefab objects ----

@@ -278,7 +278,7 @@ namespace UnityEngine
 		public static bool Button(Rect position, GUIContent content) { return Button(position, content, skin.button); }
 		public static bool Button(Rect position, GUIContent content, GUIStyle style)
 		{
-			Rect sr = Record("button", position, content.text, content.image);
+			Rect sr = Record("button", position, content.text, content.image ?? (style == null ? null : style.normal.background));
 			bool pressed;
 			return Clickable(sr, out pressed);
 		}

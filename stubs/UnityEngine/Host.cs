@@ -50,19 +50,30 @@ namespace EngineHost
 			foreach (Assembly a in scripts) ResetStatics(a);
 		}
 
-		// Puts the scripts' static fields back to their initial values, as a new run of the program has them.
+		// Puts the scripts' static fields back to the values a new run of the program starts with (taken
+		// once, after their static initializers ran; a list is given back as a new list of the same items).
+		static readonly Dictionary<FieldInfo, object> initialStatics = new Dictionary<FieldInfo, object>();
+		static readonly HashSet<Assembly> snapshotted = new HashSet<Assembly>();
 		static void ResetStatics(Assembly a)
 		{
-			foreach (Type t in a.GetTypes())
-			{
-				if (t.ContainsGenericParameters) continue;
-				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			if (snapshotted.Add(a))
+				foreach (Type t in a.GetTypes())
 				{
-					if (f.IsLiteral || f.IsInitOnly) continue;
-					try { f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null); } catch (FieldAccessException) { }
+					if (t.ContainsGenericParameters) continue;
+					System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(t.TypeHandle);
+					foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+						if (!f.IsLiteral && !f.IsInitOnly) initialStatics[f] = Copy(f.GetValue(null));
 				}
-				if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
-			}
+			foreach (KeyValuePair<FieldInfo, object> kv in initialStatics)
+				if (kv.Key.DeclaringType.Assembly == a) kv.Key.SetValue(null, Copy(kv.Value));
+		}
+		static object Copy(object v)
+		{
+			System.Collections.IList list = v as System.Collections.IList;
+			if (list == null || v is Array) return v is Array ? ((Array)v).Clone() : v;
+			System.Collections.IList n = (System.Collections.IList)Activator.CreateInstance(v.GetType());
+			foreach (object o in list) n.Add(o);
+			return n;
 		}
 
 		public static RuntimePlatform Platform { get { return Application.platform; } set { Application.platformValue = value; } }

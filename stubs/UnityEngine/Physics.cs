@@ -372,12 +372,12 @@ namespace UnityEngine
 					if (trigger)
 					{
 						string m = existed ? "OnTriggerStay2D" : "OnTriggerEnter2D";
-						messages.Add(() => { Send(ca.go, m, cb); Send(cb.go, m, ca); });
+						messages.Add(() => { Send(ca, rA, m, cb); Send(cb, rB, m, ca); });
 					}
 					else
 					{
 						string m = existed ? "OnCollisionStay2D" : "OnCollisionEnter2D";
-						messages.Add(() => { Send(ca.go, m, MakeCollision(cb, rB, ca, pt, -n, rA)); Send(cb.go, m, MakeCollision(ca, rA, cb, pt, n, rB)); });
+						messages.Add(() => { Send(ca, rA, m, MakeCollision(cb, rB, ca, pt, -n, rA)); Send(cb, rB, m, MakeCollision(ca, rA, cb, pt, n, rB)); });
 					}
 				}
 			}
@@ -390,8 +390,9 @@ namespace UnityEngine
 				pairs.Remove(key);
 				Collider2D a = (Collider2D)p.Key, b = (Collider2D)p.Value;
 				if (a.destroyed || b.destroyed) continue;
-				if (trig) messages.Add(() => { Send(a.go, "OnTriggerExit2D", b); Send(b.go, "OnTriggerExit2D", a); });
-				else messages.Add(() => { Send(a.go, "OnCollisionExit2D", MakeCollision(b, b.attachedRigidbody, a, Vector2.zero, Vector2.zero, a.attachedRigidbody)); Send(b.go, "OnCollisionExit2D", MakeCollision(a, a.attachedRigidbody, b, Vector2.zero, Vector2.zero, b.attachedRigidbody)); });
+				Rigidbody2D ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+				if (trig) messages.Add(() => { Send(a, ra, "OnTriggerExit2D", b); Send(b, rb, "OnTriggerExit2D", a); });
+				else messages.Add(() => { Send(a, ra, "OnCollisionExit2D", MakeCollision(b, rb, a, Vector2.zero, Vector2.zero, ra)); Send(b, rb, "OnCollisionExit2D", MakeCollision(a, ra, b, Vector2.zero, Vector2.zero, rb)); });
 			}
 			foreach (Action m in messages) m();
 		}
@@ -448,7 +449,7 @@ namespace UnityEngine
 					pairs[key] = new KeyValuePair<Component, Component>(a, b);
 					string m = contacts3D.Contains(key) ? "OnTriggerStay" : "OnTriggerEnter";
 					contacts3D.Add(key);
-					messages.Add(() => { Send(a.go, m, b); Send(b.go, m, a); });
+					messages.Add(() => { Send(a, rbOf[a], m, b); Send(b, rbOf[b], m, a); });
 				}
 			foreach (long key in new List<long>(contacts3D))
 			{
@@ -458,9 +459,16 @@ namespace UnityEngine
 				pairs.Remove(key);
 				Collider a = (Collider)p.Key, b = (Collider)p.Value;
 				if (a.destroyed || b.destroyed) continue;
-				messages.Add(() => { Send(a.go, "OnTriggerExit", b); Send(b.go, "OnTriggerExit", a); });
+				messages.Add(() => { Send(a, a.attachedRigidbody, "OnTriggerExit", b); Send(b, b.attachedRigidbody, "OnTriggerExit", a); });
 			}
 			foreach (Action m in messages) m();
+		}
+
+		// To the collider's object and, when it is another, to its rigidbody's object, as Unity sends them.
+		static void Send(Component collider, Component body, string message, object arg)
+		{
+			Send(collider.go, message, arg);
+			if (body != null && body.go != collider.go) Send(body.go, message, arg);
 		}
 
 		static void Send(GameObject go, string message, object arg)

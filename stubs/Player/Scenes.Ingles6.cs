@@ -1,0 +1,13 @@
+// Ingles game 6 "Bit Space" (SceneIngles6), as its scene and prefab files would hold it.
+using EngineHost;
+using UnityEngine;
+
+namespace PlayerHost
+{
+	public static partial class Scenes
+	{
+		static void Ingles6()
+		{
+		}
+	}
+}

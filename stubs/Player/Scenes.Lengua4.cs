@@ -1,0 +1,13 @@
+// Lengua game 4 "Bit Acentos" (SceneLengua4), as its scene and prefab files would hold it.
+using EngineHost;
+using UnityEngine;
+
+namespace PlayerHost
+{
+	public static partial class Scenes
+	{
+		static void Lengua4()
+		{
+		}
+	}
+}
