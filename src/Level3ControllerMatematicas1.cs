@@ -28,7 +28,7 @@ public class Level3ControllerMatematicas1 : LevelController
 	public GameObject failParticle;
 	public int rightPositionBall;	
 	public string description;
-	public int inLevel = 1;
+	public int inLevel = 0;
 	public Animation[] CircleAnimation;
 	public bool isReady = true;
 	public GameObject muro;
@@ -291,6 +291,7 @@ public class Level3ControllerMatematicas1 : LevelController
 						
 					if(result == JugadasLevel3Matematicas1.moves[ tipo ][ inLevel ][ move ].total)
 					{
+						RightPosition ();
 						NextMoving();
 					}
 					else           

@@ -8,7 +8,7 @@ using UnityEngine;
 public class Level4ControllerMatematicas1 : LevelController
 {
 	//assigned in inspector
-	public int inLevel=1;
+	public int inLevel=0;
 	public Animation[] CircleAnimation;
 	public GameObject templateBall;
 	public GameObject progressBar;
@@ -161,6 +161,8 @@ public class Level4ControllerMatematicas1 : LevelController
 				putBall.GetComponent<BallControllerMatematicas1>().basketSelected = putBasket;
 				putBasket.GetComponent<BasketControllerMatematicas1>().setValue(putBall.GetComponent<BallControllerMatematicas1>().ballValue);
 				putBasket.GetComponent<BasketControllerMatematicas1>().ball = putBall;
+				putBall.GetComponent<BallControllerMatematicas1>().locked = true;
+				putBall.transform.position = putBasket.transform.position;
 				audio.PlayOneShot(putBallSound);
 				
 				

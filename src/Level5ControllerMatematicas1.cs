@@ -421,8 +421,6 @@ public class Level5ControllerMatematicas1 : LevelController
 		//Verificar si todas las bolas han sido colocadas		
 	public void RightPositionCustom(GameObject ballRight = null, GameObject basketRight = null)
 	{
-		base.RightPosition();
-		
 		bool done = true;
 		for(int i=0; i<balls.Length; i++)
 		{

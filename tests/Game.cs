@@ -58,6 +58,7 @@ public static class Game
 	// The start menu's Play: the level is built.
 	public static void StartLevel()
 	{
+		Host.RunUntil(() => Host.FindControl("StartPlay-button") != null, 2f);
 		Click("StartPlay-button");
 		Xunit.Assert.True(Host.RunUntil(() => GameObject.Find("Level") != null, 2f), "no level");
 		Host.Frame();

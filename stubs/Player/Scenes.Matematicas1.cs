@@ -65,19 +65,20 @@ namespace PlayerHost
 				l.moves = moves; l.markersBall = markersBall; l.markersBasket = markersBasket;
 				l.GEHeartController = Host.Prefab("GEHeartController"); l.hitParticle = Effect("Hit"); l.failParticle = Effect("Fail");
 			}));
-			Host.RegisterPrefab("Matematicas1/Level3", () => Level<Level3NuevoControllerMatematicas1, JugadasLevel3Matematicas1>("Level3", 3, false, (l, moves, markersBall, markersBasket) =>
+			Host.RegisterPrefab("Matematicas1/Level3", () => Level<Level3ControllerMatematicas1, JugadasLevel3Matematicas1>("Level3", 3, false, (l, moves, markersBall, markersBasket) =>
 			{
 				l.templateBall = Host.Prefab("Matematicas1/Ball"); l.basketTemplate = Host.Prefab("Matematicas1/Basket");
 				l.circle = Host.Prefab("Matematicas1/Circle"); l.progressBar = Host.Prefab("Matematicas1/ProgressBar");
-				l.moves = moves; l.markersBall = markersBall; l.markersBasket = markersBasket; l.inLevel = 0;
-				l.valueLevel = Host.BuildAsset(() => Text("ValueLevel", null));
+				l.moves = moves; l.markersBall = markersBall; l.markersBasket = markersBasket;
+				l.valueLevel = Host.BuildAsset(() => Text("ValueLevel", null, -0.35f, 21));
+				l.muro = Host.BuildAsset(() => { GameObject m = Obj("Muro", null, 8, 18, 0, "MuroRebote"); Add<BoxCollider>(m, b => { b.isTrigger = true; b.size = new Vector3(1, 14, 2); }); return m; });
 				l.GEHeartController = Host.Prefab("GEHeartController"); l.hitParticle = Effect("Hit"); l.failParticle = Effect("Fail");
 			}));
 			Host.RegisterPrefab("Matematicas1/Level4", () => Level<Level4ControllerMatematicas1, JugadasLevel4Matematicas1>("Level4", 4, false, (l, moves, markersBall, markersBasket) =>
 			{
 				l.templateBall = Host.Prefab("Matematicas1/Ball"); l.basketTemplate = Host.Prefab("Matematicas1/Basket");
 				l.circle = Host.Prefab("Matematicas1/Circle"); l.progressBar = Host.Prefab("Matematicas1/ProgressBar");
-				l.moves = moves; l.markersBall = markersBall; l.markersBasket = markersBasket; l.inLevel = 0; l.initialBall = 4;
+				l.moves = moves; l.markersBall = markersBall; l.markersBasket = markersBasket; l.initialBall = 4;
 				l.hitParticle = Effect("Hit"); l.failParticle = Effect("Fail");
 			}));
 			Host.RegisterPrefab("Matematicas1/Level5", () => Level<Level5ControllerMatematicas1, JugadasLevel1Matematicas1>("Level5", 5, true, (l, moves, markersBall, markersBasket) =>
@@ -104,6 +105,7 @@ namespace PlayerHost
 			GameObject[] balls = { Obj("MarkerBall0", go, -8.5f, 20, z), Obj("MarkerBall1", go, -7, 16, z), Obj("MarkerBall2", go, -5.5f, 21, z), Obj("MarkerBall3", go, -4, 15, z) };
 			GameObject[] baskets = { Obj("MarkerBasket0", go, -2, 20, z), Obj("MarkerBasket1", go, 0, 20, z), Obj("MarkerBasket2", go, -2, 16, z), Obj("MarkerBasket3", go, 0, 16, z) };
 			GameObject moves = Host.BuildAsset(() => { GameObject m = Obj("moves"); Add<M>(m); return m; });
+			Add<AudioSource>(go, a => a.playOnAwake = false);
 			Add<T>(go, l =>
 			{
 				l.level = level;

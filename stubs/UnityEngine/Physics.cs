@@ -371,8 +371,9 @@ namespace UnityEngine
 					Collider2D ca = a, cb = b; Vector2 n = normal, pt = point; Rigidbody2D rA = ra, rB = rbb;
 					if (trigger)
 					{
-						string m = existed ? "OnTriggerStay2D" : "OnTriggerEnter2D";
-						messages.Add(() => { Send(ca, rA, m, cb); Send(cb, rB, m, ca); });
+						// The step they start touching sends Enter, then Stay like every step they touch.
+						if (!existed) messages.Add(() => { Send(ca, rA, "OnTriggerEnter2D", cb); Send(cb, rB, "OnTriggerEnter2D", ca); });
+						messages.Add(() => { Send(ca, rA, "OnTriggerStay2D", cb); Send(cb, rB, "OnTriggerStay2D", ca); });
 					}
 					else
 					{
@@ -447,9 +448,8 @@ namespace UnityEngine
 					long key = Key(a, b);
 					seen.Add(key);
 					pairs[key] = new KeyValuePair<Component, Component>(a, b);
-					string m = contacts3D.Contains(key) ? "OnTriggerStay" : "OnTriggerEnter";
-					contacts3D.Add(key);
-					messages.Add(() => { Send(a, rbOf[a], m, b); Send(b, rbOf[b], m, a); });
+					if (contacts3D.Add(key)) messages.Add(() => { Send(a, rbOf[a], "OnTriggerEnter", b); Send(b, rbOf[b], "OnTriggerEnter", a); });
+					messages.Add(() => { Send(a, rbOf[a], "OnTriggerStay", b); Send(b, rbOf[b], "OnTriggerStay", a); });
 				}
 			foreach (long key in new List<long>(contacts3D))
 			{
