@@ -23,8 +23,10 @@ public static class Game
 		Host.Frame();
 	}
 
+	// Clicks the control once it is on screen.
 	public static void Click(string text, int nth = 0)
 	{
+		Host.RunUntil(() => Host.FindControl(text, nth) != null, 1f);
 		Xunit.Assert.True(Host.ClickGUI(text, nth), "no control \"" + text + "\" on screen");
 	}
 
@@ -43,10 +45,16 @@ public static class Game
 
 	// Opens a game scene as JUGAR does (the catalogue entry selected, the player's level set), at the
 	// given level, and waits for its start menu.
-	public static void Play(string scene, int level = 1, int playerLevel = 1, string server = null, string prefs = null)
+	// With a user, logs in on the server first.
+	public static void Play(string scene, int level = 1, int playerLevel = 1, string server = null, string prefs = null, string user = null, string password = null)
 	{
 		Start(server: server, prefs: prefs);
 		ToScene("SceneLogin");
+		if (user != null)
+		{
+			LogIn(user, password);
+			ToScene("SceneMain");
+		}
 		GamesManager.getInstance().myGameSelect = GamesManager.getInstance().myListSystemGames.Find(j => j.Configscenegame == scene);
 		PlayerController.getInstance()._level = playerLevel;
 		PlayerController.getInstance()._levelActualPlay = level;
@@ -58,7 +66,6 @@ public static class Game
 	// The start menu's Play: the level is built.
 	public static void StartLevel()
 	{
-		Host.RunUntil(() => Host.FindControl("StartPlay-button") != null, 2f);
 		Click("StartPlay-button");
 		Xunit.Assert.True(Host.RunUntil(() => GameObject.Find("Level") != null, 2f), "no level");
 		Host.Frame();

@@ -9,14 +9,26 @@ public class Matematicas1Tests
 	static int Value(GameObject ball) { return ball.GetComponent<BallControllerMatematicas1>().ballValue; }
 	static int Value(BasketControllerMatematicas1 basket) { return basket.getValue(); }
 
-	static void Drop(GameObject ball, GameObject basket)
+	// Drags a ball up or down to the basket's height, then across to it, once no other free ball
+	// drifts across that way, as a player waits to.
+	internal static void Drop(GameObject ball, GameObject basket)
 	{
-		Host.DragObject(ball, basket.transform.position);
+		Vector3 to = basket.transform.position;
+		Host.RunUntil(() => System.Array.TrueForAll(Object.FindObjectsOfType<BallControllerMatematicas1>(), b =>
+		{
+			Vector3 from = ball.transform.position, p = b.transform.position;
+			return b.gameObject == ball || b.locked || p.x < Mathf.Min(from.x, to.x) - 1 || p.x > Mathf.Max(from.x, to.x) + 1 || Mathf.Abs(p.y - to.y) > 2.5f;
+		}), 3f);
+		Vector2 start = Host.ScreenPointOf(ball), corner = Host.ScreenPointOf(new Vector3(ball.transform.position.x, to.y, to.z)), end = Host.ScreenPointOf(to);
+		Host.PointerDown(start);
+		for (int i = 1; i <= 5; i++) Host.PointerMove(Vector2.Lerp(start, corner, i / 5f));
+		for (int i = 1; i <= 5; i++) Host.PointerMove(Vector2.Lerp(corner, end, i / 5f));
+		Host.PointerUp();
 		Host.Frames(8);
 	}
 
 	// Drops the balls that answer the current exercise of whichever level is playing.
-	static void SolveExercise(bool right = true)
+	internal static void SolveExercise(bool right = true)
 	{
 		LevelController l = Game.Level<LevelController>();
 		System.Reflection.FieldInfo ready = l.GetType().GetField("isReady");
@@ -31,7 +43,12 @@ public class Matematicas1Tests
 		else if (l is Level2ControllerMatematicas1)
 		{
 			Level2ControllerMatematicas1 c = (Level2ControllerMatematicas1)l;
-			foreach (GameObject b in c.balls.ToArray()) Drop(b, c.baskets.First(k => Value(k.GetComponent<BasketControllerMatematicas1>()) == Value(b)));
+			int exercise = c.exerciseNow;
+			for (int i = 0; i < 6 && c.exerciseNow == exercise; i++)
+			{
+				GameObject b = c.balls.First(x => !x.GetComponent<BallControllerMatematicas1>().locked);
+				Drop(b, c.baskets.First(k => Value(k.GetComponent<BasketControllerMatematicas1>()) == Value(b)));
+			}
 		}
 		else if (l is Level3ControllerMatematicas1)
 		{
@@ -107,13 +124,16 @@ public class Matematicas1Tests
 		{
 			Host.RunUntil(() => level.isReady && level.balls[0] != null, 4f);
 			Host.Frames(5);
-			float before = level.timeLeft;
 			JugadaRespuestasGeneral j = ((List<JugadaRespuestasGeneral>)typeof(Level5ControllerMatematicas1).GetField("actualJugadaRespuestas", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(level))[level.move];
-			for (int k = 0; k < level.baskets.Length; k++) Drop(level.balls[j.indicerespuestacorrecta[k]], level.baskets[k]);
-			Assert.True(level.timeLeft > before - 0.5f, "right answers add time");
+			for (int k = 0; k < level.baskets.Length; k++)
+			{
+				Host.DragObject(level.balls[j.indicerespuestacorrecta[k]], level.baskets[k].transform.position);
+				Host.Frames(8);
+			}
 			Host.RunSeconds(2f);
 		}
 		Assert.Equal(3, level.exerciseNow);
+		Assert.True(level.timeGame > 60f, "right answers add time to the level");
 		Assert.True(Host.RunUntil(() => Host.IsDrawn(Game.Text.ButtonRepeat), 120f));
 		Assert.Empty(Host.Errors);
 	}

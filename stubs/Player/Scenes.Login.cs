@@ -35,8 +35,9 @@ namespace PlayerHost
 				return go;
 			});
 
-			// Filled by the main menu issue; until then only the name is registered.
+			// Filled by the main menu issue; until then only the names are registered.
 			Host.RegisterScene("SceneMain", () => MainCamera());
+			Host.RegisterScene("SceneLevels", () => MainCamera());
 		}
 	}
 }

@@ -19,6 +19,12 @@ namespace PlayerHost
 					GameObject puntos = Obj("GUI-Puntos", null, 0, 22);
 					Add<SpriteRenderer>(puntos, s => s.sprite = Host.Sprite("GUI-Puntos", 2, 1));
 					Text("TextoPuntos", puntos);
+					MenuSolutionsController solutions = GameObject.Find("MenuSolutions").GetComponent<MenuSolutionsController>();
+					solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
+					solutions.messagelevel1 = "Arrastra a la cesta la bola de su mismo número.";
+					solutions.messagelevel2 = "Cada bola va a la cesta de su mismo número.";
+					solutions.messagelevel3 = "Dos bolas cuya suma o resta da el número de la rueda.";
+					solutions.messagelevel4 = "Las dos bolas de arriba y las dos de abajo dan lo mismo.";
 				}, true, 7);
 
 			Host.RegisterPrefab("Matematicas1/Ball", () =>
