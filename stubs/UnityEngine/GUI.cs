@@ -150,7 +150,7 @@ namespace UnityEngine
 		static readonly List<Vector2> offsets = new List<Vector2>();
 		static MonoBehaviour owner;
 		static int controlIndex, fieldIndex, depthAtFirstControl;
-		static bool drewAny, claimed;
+		static bool drewAny, claimed, inWindow, pressOnWindow;
 		static int hotOwner = -1, hotIndex = -1;
 		internal static int focusedField = -1;
 		internal static readonly Dictionary<int, string> typed = new Dictionary<int, string>();
@@ -191,12 +191,32 @@ namespace UnityEngine
 			isUp = Input.GetMouseButtonUp(0);
 			if (isDown) downAt = guiPointer;
 			if (isUp) upAt = guiPointer;
-			claimed = false;
-			fieldIndex = 0;
+			// Windows lie above the other controls: a press on one goes to the window's controls only.
+			pressOnWindow = isDown && lastDrawn.Exists(c => c.Kind == "window" && c.ScreenRect.Contains(downAt));
 			List<MonoBehaviour> list = behaviours.FindAll(b => !b.destroyed && b.started && b.enabledValue && b.go.activeInHierarchy && World.FindMethod(b.GetType(), "OnGUI") != null);
 			List<KeyValuePair<int, MonoBehaviour>> ordered = new List<KeyValuePair<int, MonoBehaviour>>();
 			foreach (MonoBehaviour b in list) { int d; depths.TryGetValue(b, out d); ordered.Add(new KeyValuePair<int, MonoBehaviour>(d, b)); }
 			ordered.Sort((a, b) => a.Key.CompareTo(b.Key));
+			RunPass(ordered, guiPointer);
+			// As Unity does, a frame with a mouse event repaints after handling it: what a click changed shows in this frame.
+			if (isDown || isUp)
+			{
+				bool up = isUp;
+				isDown = isUp = false;
+				drawn = new List<DrawnControl>();
+				RunPass(ordered, guiPointer);
+				isUp = up;
+			}
+			owner = null;
+			currentSkin = null;
+			if (isUp) hotOwner = hotIndex = -1;
+			lastDrawn = drawn;
+		}
+
+		static void RunPass(List<KeyValuePair<int, MonoBehaviour>> ordered, Vector2 guiPointer)
+		{
+			claimed = false;
+			fieldIndex = 0;
 			foreach (KeyValuePair<int, MonoBehaviour> kv in ordered)
 			{
 				MonoBehaviour b = kv.Value;
@@ -216,10 +236,6 @@ namespace UnityEngine
 				World.CallMessage(b, "OnGUI", null, false);
 				depths[b] = drewAny ? depthAtFirstControl : depth;
 			}
-			owner = null;
-			currentSkin = null;
-			if (isUp) hotOwner = hotIndex = -1;
-			lastDrawn = drawn;
 		}
 
 		static Vector2 Offset { get { return offsets.Count == 0 ? Vector2.zero : offsets[offsets.Count - 1]; } }
@@ -255,7 +271,7 @@ namespace UnityEngine
 			int who = owner == null ? 0 : owner.GetInstanceID();
 			pressed = false;
 			if (!enabled) return false;
-			if (isDown && !claimed && sr.Contains(downAt)) { claimed = true; hotOwner = who; hotIndex = id; pressed = true; }
+			if (isDown && !claimed && sr.Contains(downAt) && (inWindow || !pressOnWindow)) { claimed = true; hotOwner = who; hotIndex = id; pressed = true; }
 			return isUp && hotOwner == who && hotIndex == id && sr.Contains(upAt);
 		}
 
@@ -278,7 +294,8 @@ namespace UnityEngine
 		public static bool Button(Rect position, GUIContent content) { return Button(position, content, skin.button); }
 		public static bool Button(Rect position, GUIContent content, GUIStyle style)
 		{
-			Rect sr = Record("button", position, content.text, content.image);
+			// A button without a picture of its own shows its style's background, which names it for the host.
+			Rect sr = Record("button", position, content.text, content.image ?? (style == null ? null : style.normal.background));
 			bool pressed;
 			return Clickable(sr, out pressed);
 		}
@@ -338,8 +355,9 @@ namespace UnityEngine
 		{
 			Record("window", clientRect, content.text, content.image);
 			offsets.Add(Offset + clientRect.position);
+			inWindow = true;
 			try { func(id); }
-			finally { EndGroup(); }
+			finally { EndGroup(); inWindow = false; }
 			return clientRect;
 		}
 		public static void DragWindow() { }

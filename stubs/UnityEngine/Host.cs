@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -61,8 +62,18 @@ namespace EngineHost
 					if (f.IsLiteral || f.IsInitOnly) continue;
 					try { f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null); } catch (FieldAccessException) { }
 				}
-				if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+				if (t.TypeInitializer != null) RunInitializer(t.TypeInitializer);
 			}
+		}
+
+		// Runs a static initializer again; its reflection Invoke does nothing once it has run.
+		static void RunInitializer(ConstructorInfo cctor)
+		{
+			DynamicMethod call = new DynamicMethod("cctor", null, System.Type.EmptyTypes, cctor.Module, true);
+			ILGenerator il = call.GetILGenerator();
+			il.Emit(OpCodes.Call, cctor);
+			il.Emit(OpCodes.Ret);
+			call.Invoke(null, null);
 		}
 
 		public static RuntimePlatform Platform { get { return Application.platform; } set { Application.platformValue = value; } }
