@@ -52,9 +52,8 @@ public class GamesManager
     // creacion de los juegos en el sistema
     public void LoadMyListSystemGames()
     {
-        // Appends 18 entries, three per course from 1 to 6, one for each subject. The list is
-        // never cleared, so every further call adds the whole set again and the filtered list then
-        // holds repeats.
+        // Builds the 18 entries anew, three per course from 1 to 6, one for each subject.
+        myListSystemGames.Clear();
         ObjectJuego temp = new ObjectJuego();
 
         temp.Configtitle = "bit-to-be";

@@ -280,6 +280,7 @@ public class ReloginMenuController : MonoBehaviour {
                 // gets stored.
                 PlayerController.getInstance()._enanoActual = new Enano();
                 PlayerController.getInstance().SaveGame();
+                Time.timeScale = 1;
                 Application.LoadLevel("SceneLogin");
             }
         }
