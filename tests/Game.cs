@@ -41,6 +41,18 @@ public static class Game
 		Click(Text.ButtonAccess);
 	}
 
+	// Lucía, made subscribed by the test's own call, logs in and reaches the main menu.
+	public static PlataformaServer InMain(string prefs = null)
+	{
+		PlataformaServer srv = Server.Start();
+		srv.SetSubscribed("lucia", true);
+		Start(server: srv.Url, prefs: prefs);
+		ToScene("SceneLogin");
+		LogIn("lucia", "sol123");
+		ToScene("SceneMain", 2f);
+		return srv;
+	}
+
 	public static void Start(string scene = "SceneLoad", RuntimePlatform platform = RuntimePlatform.WindowsPlayer, string prefs = null, string server = null)
 	{
 		Options o = new Options { Scene = scene, Platform = platform, Prefs = prefs ?? NewPrefs(), Server = server };

@@ -51,12 +51,7 @@ public class LoginTests
 	// A first run logs in; the next run starts at the relogin screen of that player.
 	static PlataformaServer SecondRun(string prefs)
 	{
-		PlataformaServer srv = Server.Start();
-		srv.SetSubscribed("lucia", true);
-		Game.Start(server: srv.Url, prefs: prefs);
-		Game.ToScene("SceneLogin");
-		Game.LogIn("lucia", "sol123");
-		Game.ToScene("SceneMain", 2f);
+		PlataformaServer srv = Game.InMain(prefs);
 		Game.Start(server: srv.Url, prefs: prefs);
 		Game.ToScene("SceneLogin");
 		return srv;

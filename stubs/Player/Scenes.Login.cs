@@ -34,9 +34,6 @@ namespace PlayerHost
 				Add<DontDestroy>(go);
 				return go;
 			});
-
-			// Filled by the main menu issue; until then only the name is registered.
-			Host.RegisterScene("SceneMain", () => MainCamera());
 		}
 	}
 }

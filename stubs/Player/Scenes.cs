@@ -13,6 +13,7 @@ namespace PlayerHost
 		{
 			General();
 			Login();
+			MainMenu();
 		}
 
 		// ---- helpers for building scene and prefab objects ----
@@ -58,14 +59,15 @@ namespace PlayerHost
 			return s;
 		}
 
-		// The object that keeps music and sound effects across scenes.
-		public static GameObject SoundManager()
+		// The object that keeps music and sound effects across scenes, playing the menu music; or, not
+		// kept, a scene's own sound manager.
+		public static GameObject SoundManager(string name = "SoundManagerBackGround", bool kept = true)
 		{
-			GameObject go = Obj("SoundManagerBackGround", null, 0, 0, 0, "SoundManagerBackGround");
-			AudioSource music = Add<AudioSource>(go, a => { a.loop = true; a.playOnAwake = false; });
+			GameObject go = Obj(name, null, 0, 0, 0, name);
+			AudioSource music = Add<AudioSource>(go, a => { a.loop = true; a.playOnAwake = kept; a.clip = Host.Sound("Musica" + name, 120f); });
 			AudioSource fx = Add<AudioSource>(go, a => a.playOnAwake = false);
 			Add<AudioManager>(go, m => { m.MusicSource = music; m.FXSource = fx; });
-			Add<DontDestroy>(go);
+			if (kept) Add<DontDestroy>(go);
 			return go;
 		}
 
