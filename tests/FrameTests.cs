@@ -74,6 +74,7 @@ public class FrameTests
 		Assert.Equal(0f, Time.timeScale);
 		Assert.False(PlayerController.getInstance()._login);
 		Assert.True(Game.Shows(Game.Text.AlertConfirmPlayer));
+		Host.Frame();
 		Game.Click(Game.Text.ButtonAcceptLowCase);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.True(Host.RunUntil(() => PlayerController.getInstance()._login, 1f));

@@ -77,10 +77,22 @@ public static class Game
 		return level == null ? null : level.GetComponent<T>();
 	}
 
+	// Lucía, made subscribed by the test's own call, logs in and reaches the main menu.
+	public static PlataformaServer InMain(string prefs = null)
+	{
+		PlataformaServer srv = Server.Start();
+		srv.SetSubscribed("lucia", true);
+		Start(server: srv.Url, prefs: prefs);
+		ToScene("SceneLogin");
+		LogIn("lucia", "sol123");
+		ToScene("SceneMain", 2f);
+		return srv;
+	}
+
 	public static void Start(string scene = "SceneLoad", RuntimePlatform platform = RuntimePlatform.WindowsPlayer, string prefs = null, string server = null)
 	{
-		Options o = new Options { Scene = scene, Platform = platform, Prefs = prefs ?? NewPrefs(), Server = server };
-		Environment.SetEnvironmentVariable("PLATAFORMA_URL", server);
+		// Without a server, the platform is a closed port of this machine.
+		Options o = new Options { Scene = scene, Platform = platform, Prefs = prefs ?? NewPrefs(), Server = server ?? "http://127.0.0.1:9/" };
 		Program.Start(o, null);
 	}
 }

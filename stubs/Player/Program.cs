@@ -14,7 +14,7 @@ namespace PlayerHost
 		public RuntimePlatform Platform = RuntimePlatform.WindowsPlayer;
 		public int Seed = 1;
 		public string Prefs = Path.Combine(Path.GetTempPath(), "player-prefs.json");
-		public string Server;
+		public string Server = "http://127.0.0.1:5080/";
 		public string Script;
 		public bool Quiet;
 

@@ -34,10 +34,6 @@ namespace PlayerHost
 				Add<DontDestroy>(go);
 				return go;
 			});
-
-			// Filled by the main menu issue; until then only the names are registered.
-			Host.RegisterScene("SceneMain", () => MainCamera());
-			Host.RegisterScene("SceneLevels", () => MainCamera());
 		}
 	}
 }
