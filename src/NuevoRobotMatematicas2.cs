@@ -117,8 +117,8 @@ public class NuevoRobotMatematicas2 : MonoBehaviour {
 	}
 
 	public void SetHoraAnalogica(string answer){
-		if(Robot != null && Robot.GetComponent<ClockAnalog>() != null){
-			Robot.GetComponent<ClockAnalog>().ActualizarReloj(answer);
+		if(Robot != null && Robot.GetComponent<ClockAnalogRobotito>() != null){
+			Robot.GetComponent<ClockAnalogRobotito>().UpdateClockAnalog(answer);
 		}
 	}
 
