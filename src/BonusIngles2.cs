@@ -588,6 +588,7 @@ public class BonusIngles2 : MonoBehaviour {
     {
         // Answers must be picked in the stored order. indexAnswersRight is the position of the
         // next correct index expected.
+        if(blockButton) return;
         if(answerindex == actualJugadaRespuestas[move].indicerespuestacorrecta[indexAnswersRight])
         {
             if(audioAnswerButton){
@@ -849,16 +850,22 @@ public class BonusIngles2 : MonoBehaviour {
 
         // Each of these level controller types that is present on GELevel is told to continue.
         // More than one could be called if several are attached.
+        // Left out of the build until LevelAnswersControllerIngles2Lv1 builds (issue 19).
+        /*
         if(GELevel.GetComponent<LevelAnswersControllerIngles2Lv1>()!=null)
         {
             GELevel.GetComponent<LevelAnswersControllerIngles2Lv1>().ContinueGame();
         }
+        */
 
         if(GELevel.GetComponent<LevelAnswersControllerMatematicas3Lv1>()!=null)
         {
             GELevel.GetComponent<LevelAnswersControllerMatematicas3Lv1>().ContinueGame();
         }
 
+        // Left out of the build until LevelControllerMatematicas5, LevelControllerLengua5 and
+        // LevelControllerIngles6 build (issues 10, 16, 23).
+        /*
         if(GELevel.GetComponent<LevelControllerMatematicas5>()!=null)
         {
             GELevel.GetComponent<LevelControllerMatematicas5>().ContinueGame();
@@ -873,6 +880,7 @@ public class BonusIngles2 : MonoBehaviour {
         {
             GELevel.GetComponent<LevelControllerIngles6>().ContinueGame();
         }
+        */
 
         // geAnswers and GETextAnswerResult stay null if the round ends before the first exercise
         // is built.
