@@ -24,8 +24,8 @@ public class WordPositionMates4 : MonoBehaviour
     private float HeightDistance;       //Separacion entre lineas
     private float LinePos;      //Posicion en X de la cinta
     /// <summary>
-    /// This is 1-based and used as NumberOfLines[lines - 1]. It is only ever increased, and nothing
-    /// shown resets it between calls.
+    /// This is 1-based and used as NumberOfLines[lines - 1]. wordposition puts it back to the first
+    /// line before each layout.
     /// </summary>
     private int lines = 1;
     public bool AnimationStatic;        //Los objetos se muestran del tirón
@@ -571,6 +571,7 @@ public class WordPositionMates4 : MonoBehaviour
     private void wordposition(int totalAnswers, float[] NumberOfLines, Vector2 vCenter, GameObject obj)
     {
 
+        lines = 1;
         var i = 0; //Variable auxiliar para recorrer lineas del array
         for (; i < NumberOfLines.Length && NumberOfLines[i] == 0; i++)
         {
