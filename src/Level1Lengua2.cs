@@ -318,6 +318,11 @@ public class Level1Lengua2 : LevelController {
         } else {
             if (!finished && nextword) {
             
+                // Once no playable entry remains, stage one ends as when the time runs out.
+                if (!actualJugadaRespuestas.Exists(j => j.id > 23 && (!leveleasy || j.id < 67))) {
+                    MoveToLevel2();
+                    return;
+                }
                 nextword = false;
                 i = UnityEngine.Random.Range(0, actualJugadaRespuestas.Count);
                 if (leveleasy) {
@@ -331,8 +336,7 @@ public class Level1Lengua2 : LevelController {
                         LevelCustom(true);
                     } else {
                     
-                        // Recurses until a playable id is drawn; if none remain the recursion does
-                        // not end.
+                        // Recurses until a playable id is drawn.
                         LevelCustom(true);
                     }
                 } else if (levelhard) {
@@ -517,7 +521,8 @@ public class Level1Lengua2 : LevelController {
 
     /// <summary>
     /// Stops the game by forcing timeLeft to 0 with autoFinish set, so Update does not clear
-    /// startGame again, then removes the stage-one word and stage-two fruit if they still exist.
+    /// startGame again, then removes the stage-one word and the stage-two fruit and its
+    /// distribution if they still exist.
     /// </summary>
     public void finishgame() {
 
@@ -539,6 +544,7 @@ public class Level1Lengua2 : LevelController {
         if (secondpart != null && (secondpart.GetComponent<Distribution>().fruit != null)) {
             Destroy(secondpart.GetComponent<Distribution>().fruit);
         }
+        if (secondpart != null) Destroy(secondpart);
 
 
     }
@@ -612,8 +618,7 @@ public class Level1Lengua2 : LevelController {
     }
 
     /// <summary>
-    /// After the scatter animation, removes the failed entry and moves on through DestroyWord,
-    /// which removes entry i again; both removals use the same index.
+    /// After the scatter animation, moves on through DestroyWord, which removes the failed entry.
     /// </summary>
     private IEnumerator DestruirPalabraEn(float secs) {
 
@@ -621,10 +626,6 @@ public class Level1Lengua2 : LevelController {
 
         if (firstpart != null) {
             firstpart.GetComponent<fallingandcuttingwords>().DestruirPalabraErronea();
-        }
-
-        if (actualJugadaRespuestas[i] != null) {
-            actualJugadaRespuestas.RemoveAt(i);
         }
 
         DestroyWord();
