@@ -7,7 +7,7 @@ public class ForceFieldTrigger : MonoBehaviour {
 	private void OnTriggerEnter2D( Collider2D col) {
 		// Name must start with "Asteroid" followed by an integer index; Substring(8) is parsed as
 		// that index, so a non-numeric suffix throws.
-		if (col.transform.name.StartsWith ("Asteroid") && col.transform.name.Substring(0,8)=="Asteroid" && thr!=null && thr.pickobj!=null) {
+		if (col.transform.name.StartsWith ("Asteroid") && col.transform.name.Substring(0,8)=="Asteroid" && thr!=null && thr.pickobj==col.transform) {
 			bool allow=true;
 			for (int j=0;j<l1l3.actualJugadaRespuestas[i].indicerespuestacorrecta.Count;j++){
 				// An asteroid is correct when its index is listed as a correct answer for round i.

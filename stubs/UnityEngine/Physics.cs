@@ -271,8 +271,9 @@ namespace UnityEngine
 			float w = 2f * Mathf.PI * f;
 			float stretch = len - distance;
 			float vAlong = Vector2.Dot(rb.velocity - (connectedBody != null ? connectedBody.velocity : Vector2.zero), dir);
-			float accel = -w * w * stretch - 2f * dampingRatio * w * vAlong;
-			rb.velocity += dir * accel * dt;
+			// Box2D's soft constraint (per unit mass), so that stiff springs stay stable at the fixed step.
+			float gamma = 1f / (dt * (2f * dampingRatio * w + dt * w * w));
+			rb.velocity -= dir * (vAlong + stretch * dt * w * w * gamma) / (1f + gamma);
 		}
 	}
 	public class DistanceJoint2D : AnchoredJoint2D
@@ -610,7 +611,9 @@ namespace UnityEngine
 				Vector2 d = b.WorldCenter() - a.WorldCenter();
 				float r = a.WorldRadius() + b.WorldRadius(), m = d.magnitude;
 				if (m >= r) return false;
-				normal = m > 1e-6f ? d / m : Vector2.up;
+				// Coincident centres part along an angle set by the pair, so that a pile spreads in the plane.
+				float turn = (a.GetInstanceID() + b.GetInstanceID()) * 2.4f;
+				normal = m > 1e-6f ? d / m : new Vector2(Mathf.Cos(turn), Mathf.Sin(turn));
 				depth = r - m;
 				point = a.WorldCenter() + normal * a.WorldRadius();
 				return true;
