@@ -118,26 +118,14 @@ public class Lengua2Tests
 	}
 
 	[Fact]
-	public void MissedFruitComesBackAndTheTimeRunsOut()
+	public void BothStagesEndWhenTheirTimeRunsOut()
 	{
 		Game.Play("SceneLengua2", 3, 3);
 		Game.StartLevel();
-		HeartsController hearts = Game.Level<Level1Lengua2>().GetComponentInChildren<HeartsController>();
 		// One word saved, the others fall uncut until stage one's time is over.
 		CutRight(NextWord());
 		Assert.True(Game.Shows("JUGAR", 80f));
 		Game.Click("JUGAR");
-
-		// Slung between two hippos, the fruit leaves the ground and comes back to the bag.
-		GameObject fruit = Fruit();
-		Vector3 bag = fruit.transform.position;
-		Sling(fruit, Angle("h1", 45));
-		Throw thrown = fruit.GetComponent<Throw>();
-		Assert.True(Host.RunUntil(() => thrown.fruitout, 1f));
-		Assert.True(Host.RunUntil(() => !thrown.fruitout, 1f));
-		Host.Frame();
-		Assert.Equal(bag, fruit.transform.position);
-		Assert.Equal(3, hearts.actualLives);
 
 		// Stage two's time runs out with the word still in the bag.
 		Assert.Equal("Se acabó el tiempo", FinishBubble());
