@@ -45,9 +45,8 @@ public class BubbleControllerMatematicas6 : MonoBehaviour {
 	}
 
 	public void Die(){
-		// Converts the position as if it were a viewport point; the sound only plays when the
-		// result lies left of the right screen edge.
-		Vector3 left = Camera.main.ViewportToWorldPoint(new Vector3(this.transform.position.x, this.transform.position.y, distance));
+		// The sound only plays when the bubble lies left of the right screen edge.
+		Vector3 left = this.transform.position;
 		if(left.x < right.x){
 			level.audioManager.PlayFX("ExplosionBurbuja");	
 		}
@@ -64,7 +63,7 @@ public class BubbleControllerMatematicas6 : MonoBehaviour {
 		// The bullet is removed only while the bubble counts as on screen, so off-screen shots
 		// pass on.
 		if(collision.collider.name.StartsWith("Bullet")){
-			Vector3 left = Camera.main.ViewportToWorldPoint(new Vector3(this.transform.position.x, this.transform.position.y, distance));
+			Vector3 left = this.transform.position;
 			if(left.x < right.x){
 				collision.gameObject.GetComponent<bulletControllerMatematicas6>().Die();
 			}
@@ -77,7 +76,7 @@ public class BubbleControllerMatematicas6 : MonoBehaviour {
 		}
 
 		if(collision.name.StartsWith("Bullet")){
-			Vector3 left = Camera.main.ViewportToWorldPoint(new Vector3(this.transform.position.x, this.transform.position.y, distance));
+			Vector3 left = this.transform.position;
 			if(left.x < right.x){
 				collision.gameObject.GetComponent<bulletControllerMatematicas6>().Die();
 			}

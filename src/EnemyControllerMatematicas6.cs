@@ -19,7 +19,7 @@ public class EnemyControllerMatematicas6 : MonoBehaviour {
 	}
 
 	public void Die(){
-		Vector3 left = Camera.main.ViewportToWorldPoint(new Vector3(this.transform.position.x, this.transform.position.y, distance));
+		Vector3 left = this.transform.position;
 		if(left.x < right.x){
 			// Explosion is audible only when the enemy is judged on screen.
 			level.audioManager.PlayFX("Explosion");

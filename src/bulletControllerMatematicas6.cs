@@ -40,9 +40,9 @@ public class bulletControllerMatematicas6 : MonoBehaviour {
 		}
 		else if(collision.gameObject.name.IsEqual("BubbleMatematicas6(Clone)"))
 		{
-			// Bubbles are popped only if this converted x is left of the screen edge, so bullets
-			// cannot hit bubbles not yet on screen.
-			if (Camera.main.ViewportToWorldPoint(new Vector3(transform.position.x, transform.position.y, distance)).x < right.x)
+			// Bubbles are popped only left of the right screen edge, so bullets cannot hit
+			// bubbles not yet on screen.
+			if (transform.position.x < right.x)
 			{
 			    collision.gameObject.GetComponent<BubbleControllerMatematicas6>().Die();
 			}
