@@ -257,10 +257,12 @@ namespace UnityEngine
 
 		public bool isPlaying { get { return playing && !paused; } }
 		public float time { get { return clip == null ? 0 : clip.length - remaining; } set { if (clip != null) remaining = clip.length - value; } }
+		// Play on a paused source resumes it where it was, as Unity does.
 		public void Play()
 		{
 			if (clip == null) return;
-			playing = true; paused = false;
+			if (paused) { paused = false; return; }
+			playing = true;
 			remaining = clip.length;
 			Report(clip);
 		}
