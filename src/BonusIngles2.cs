@@ -863,6 +863,11 @@ public class BonusIngles2 : MonoBehaviour {
             GELevel.GetComponent<LevelAnswersControllerMatematicas3Lv1>().ContinueGame();
         }
 
+        if(GELevel.GetComponent<LevelControllerIngles4>()!=null)
+        {
+            GELevel.GetComponent<LevelControllerIngles4>().ContinueGame();
+        }
+
         // Left out of the build until LevelControllerMatematicas5, LevelControllerLengua5 and
         // LevelControllerIngles6 build (issues 10, 16, 23).
         /*

@@ -80,9 +80,8 @@ public class DragShotMoverIngles4 : MonoBehaviour {
 			// Pause the game if requested
 			if (pauseOnDrag){
 				
-				// Time.timeScale stays at zero until OnMouseUp takes its shooting branch;
-				// WaitForSeconds coroutines, including the shot cooldown, do not advance while it
-				// is zero.
+				// Time.timeScale stays at zero until OnMouseUp; WaitForSeconds coroutines,
+				// including the shot cooldown, do not advance while it is zero.
 				Time.timeScale = 0f;}
 			
 			// Update the initial plane if the player has moved the ball, or if they accidentally picked the wrong ball and want to switch
@@ -145,8 +144,7 @@ public class DragShotMoverIngles4 : MonoBehaviour {
 			if(forceVector.x > 0 && forceVector.y < -8 && forceVector.x < 40 && forceVector.y < -8)
 			{
 				// When this is set, the next mouse release only plays the squash tween and
-				// returns, so no bullet is fired and Time.timeScale is not restored on that
-				// release.
+				// unpauses, so no bullet is fired on that release.
 				fart = true;
 			}
 			
@@ -180,6 +178,7 @@ public class DragShotMoverIngles4 : MonoBehaviour {
 		if(fart)
 		{
 			fart = false;
+			if (pauseOnDrag) Time.timeScale = 1f;
 			
 			// The two ping-pong tweens run one after the other, each 0.05 s out and back, which
 			// gives a quick squash and stretch of the hen's X scale.
