@@ -850,13 +850,10 @@ public class BonusIngles2 : MonoBehaviour {
 
         // Each of these level controller types that is present on GELevel is told to continue.
         // More than one could be called if several are attached.
-        // Left out of the build until LevelAnswersControllerIngles2Lv1 builds (issue 19).
-        /*
         if(GELevel.GetComponent<LevelAnswersControllerIngles2Lv1>()!=null)
         {
             GELevel.GetComponent<LevelAnswersControllerIngles2Lv1>().ContinueGame();
         }
-        */
 
         if(GELevel.GetComponent<LevelAnswersControllerMatematicas3Lv1>()!=null)
         {

@@ -449,6 +449,8 @@ public class LevelAnswersControllerIngles2Lv1 : LevelController
 		yield return new WaitForSeconds(sec);
         // Taken after the delay so the time spent waiting before the bonus is not counted as play.
         secondsBeforeBonus = Time.time - TimerResetOffset;
+        // The level clock stops during the bonus round; WaitForStartContinueTime starts it again.
+        startGame = false;
         CameraControllerGames.getInstance().moveToMarker(2);
         GameObject GEInstantiateBonusLevel = (GameObject)Instantiate(GEBonusLevel);
         GEInstantiateBonusLevel.GetComponent<BonusIngles2>().GELevel = this.gameObject;
