@@ -618,13 +618,13 @@ public class Level1Lengua4 : LevelController {
 	}
 
 	/// <summary>
-	/// Picks an unused entry different from the current one. On normal levels an entry whose rule
-	/// list is empty is marked used first. Needs at least one unused entry apart from the current
-	/// one or the loop never ends.
+	/// Picks an unused entry different from the current one, and in noun and adjective modes a rule
+	/// of it not yet done. On normal levels an entry with no rule left is marked used first. Needs
+	/// at least one unused entry apart from the current one or the loop never ends.
 	/// </summary>
 	void NewIdx(List<JugadaTexto2Lengua4> jugada) {
 		if (level != 5) {
-			if (jugada [idx].milistadorespuestas.Count == 0) {
+			if (jugada [idx].milistadorespuestas.TrueForAll (r => r.usado)) {
 				jugada [idx].usado = true;
 			}
 		}
@@ -633,6 +633,15 @@ public class Level1Lengua4 : LevelController {
 		if (jugada [idx].usado == true || oldIdx == idx) {
 			while (jugada [idx].usado == true || oldIdx == idx) {
 				idx = UnityEngine.Random.Range (0, jugada.Count);;
+			}
+		}
+		// Noun and adjective modes draw a rule not yet done; stress modes keep idx2 as it is.
+		if (level == 2 || level == 3 || (level == 5 && val == 2) || (level == 5 && val == 3)) {
+			idx2 = UnityEngine.Random.Range (0, jugada [idx].milistadorespuestas.Count);
+			if (jugada [idx].milistadorespuestas [idx2].usado == true) {
+				while (jugada [idx].milistadorespuestas [idx2].usado == true) {
+					idx2 = UnityEngine.Random.Range (0, jugada [idx].milistadorespuestas.Count);
+				}
 			}
 		}
 	}
@@ -659,15 +668,8 @@ public class Level1Lengua4 : LevelController {
 		} else {
 			normal = false;
 		}
-		// Noun and adjective modes draw a rule not yet done; stress modes keep idx2 as it is.
+		// The rule was drawn with the entry, in NewIdx.
 		if (level == 2 || level == 3 || (level == 5 && val == 2) || (level == 5 && val == 3)) {
-			idx2 = UnityEngine.Random.Range (0, jugada [idx].milistadorespuestas.Count);
-			if (jugada [idx].milistadorespuestas [idx2].usado == true) {
-				// Loops forever if every rule of the entry is used.
-				while (jugada [idx].milistadorespuestas [idx2].usado == true) {
-					idx2 = UnityEngine.Random.Range (0, jugada [idx].milistadorespuestas.Count);
-				}
-			}
 			writingWord (jugada);
 			StartCoroutine (waitScore (0.5f, jugada));
 		}else if (level == 4 || (level == 5 && val == 4)) {
@@ -900,6 +902,9 @@ public class Level1Lengua4 : LevelController {
 	/// </summary>
 	public void Good(GameObject Objeto = null) {
 		if (level == 1 || (level == 5 && val == 1)) {
+			// A creature still growing in would outlast the shrink and stay out with the old answer.
+			LeanTween.cancel (Ans1.gameObject);
+			LeanTween.cancel (Ans2.gameObject);
 			LeanTween.scale (Ans1.gameObject, new Vector3 (0, 0, 0), 0.5f);
 			LeanTween.scale (Ans2.gameObject, new Vector3 (0, 0, 0), 0.5f);
 			// The answered question leaves its group, so the group runs out and a new one is
