@@ -235,6 +235,11 @@ namespace EngineHost
 		{
 			c.endLocalPosition = localPosition; c.endLocalScale = localScale; c.endLocalEuler = localEuler; return c;
 		}
+		// The object's local position at this time of the clip (keys in time order), as a curve would.
+		public static AnimationClip Key(this AnimationClip c, float time, Vector3 localPosition)
+		{
+			c.positionKeys.Add(new KeyValuePair<float, Vector3>(time, localPosition)); return c;
+		}
 		public static AnimationClip Event(this AnimationClip c, float time, string function, string stringParameter = null)
 		{
 			c.AddEvent(new AnimationEvent { time = time, functionName = function, stringParameter = stringParameter }); return c;

@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's animation, sound and particles: Animation and Animator play clips for
-// the length the host gives them (a default otherwise), fire the animation events the host attaches and
-// may leave the object where the host says a clip ends; AudioSource, ParticleSystem, ParticleEmitter and
-// TrailRenderer keep their state. What plays is reported to the host.
+// the length the host gives them (a default otherwise), fire the animation events the host attaches,
+// may move the object through the local positions the host keys and may leave it where the host says a
+// clip ends; AudioSource, ParticleSystem, ParticleEmitter and TrailRenderer keep their state. What plays
+// is reported to the host.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -28,12 +29,15 @@ namespace UnityEngine
 		public WrapMode wrapMode;
 		internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
 		internal Vector3? endLocalPosition, endLocalScale, endLocalEuler;
+		internal readonly List<KeyValuePair<float, Vector3>> positionKeys = new List<KeyValuePair<float, Vector3>>();
 		public void AddEvent(AnimationEvent e) { events.Add(e); }
 		public AnimationEvent[] animationEvents { get { return events.ToArray(); } }
 
-		// Fires the events in (from, to] and, at the end, leaves the object where the host said.
+		// Puts the object at its keyed position, fires the events in (from, to] and, at the end, leaves the
+		// object where the host said.
 		internal void Advance(GameObject target, float from, float to, bool ended)
 		{
+			if (positionKeys.Count > 0) target.transform.localPosition = PositionAt(to);
 			foreach (AnimationEvent e in events)
 				if (e.time > from && e.time <= to)
 					Fire(target, e);
@@ -43,6 +47,17 @@ namespace UnityEngine
 				if (endLocalScale.HasValue) target.transform.localScale = endLocalScale.Value;
 				if (endLocalEuler.HasValue) target.transform.localEulerAngles = endLocalEuler.Value;
 			}
+		}
+		// The keyed local position at time t: linear between keys, held before the first and after the last.
+		Vector3 PositionAt(float t)
+		{
+			KeyValuePair<float, Vector3> a = positionKeys[0];
+			foreach (KeyValuePair<float, Vector3> b in positionKeys)
+			{
+				if (t <= b.Key) return b.Key > a.Key ? Vector3.Lerp(a.Value, b.Value, (t - a.Key) / (b.Key - a.Key)) : b.Value;
+				a = b;
+			}
+			return a.Value;
 		}
 		static void Fire(GameObject target, AnimationEvent e)
 		{

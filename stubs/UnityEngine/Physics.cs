@@ -370,16 +370,17 @@ namespace UnityEngine
 					contacts2D[key] = trigger;
 					pairs[key] = new KeyValuePair<Component, Component>(a, b);
 					Collider2D ca = a, cb = b; Vector2 n = normal, pt = point; Rigidbody2D rA = ra, rB = rbb;
+					// A pair whose collider an earlier message of the step switched off or destroyed hears no more.
 					if (trigger)
 					{
 						// The step they start touching sends Enter, then Stay like every step they touch.
-						if (!existed) messages.Add(() => { Send(ca, rA, "OnTriggerEnter2D", cb); Send(cb, rB, "OnTriggerEnter2D", ca); });
-						messages.Add(() => { Send(ca, rA, "OnTriggerStay2D", cb); Send(cb, rB, "OnTriggerStay2D", ca); });
+						if (!existed) messages.Add(() => { if (Live(ca) && Live(cb)) { Send(ca, rA, "OnTriggerEnter2D", cb); Send(cb, rB, "OnTriggerEnter2D", ca); } });
+						messages.Add(() => { if (Live(ca) && Live(cb)) { Send(ca, rA, "OnTriggerStay2D", cb); Send(cb, rB, "OnTriggerStay2D", ca); } });
 					}
 					else
 					{
 						string m = existed ? "OnCollisionStay2D" : "OnCollisionEnter2D";
-						messages.Add(() => { Send(ca, rA, m, MakeCollision(cb, rB, ca, pt, -n, rA)); Send(cb, rB, m, MakeCollision(ca, rA, cb, pt, n, rB)); });
+						messages.Add(() => { if (Live(ca) && Live(cb)) { Send(ca, rA, m, MakeCollision(cb, rB, ca, pt, -n, rA)); Send(cb, rB, m, MakeCollision(ca, rA, cb, pt, n, rB)); } });
 					}
 				}
 			}
