@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's immediate-mode GUI: GUI, GUILayout, GUIStyle, GUISkin, GUIContent,
 // Event. Controls lay out as drawn (through GUI.matrix, groups, scroll views and windows); a press and
-// release inside a Button makes it return true on the release frame, the front-most control taking
-// the press; text the host types into a field (replacing its content) comes back from that TextField. Each frame keeps the list
+// release inside a Button makes it return true on the release frame (a RepeatButton also on each frame
+// the press is held inside it), the front-most control taking the press; text the host types into a field (replacing its content) comes back from that TextField. Each frame keeps the list
 // of what was drawn for the host.
 using System;
 using System.Collections.Generic;
@@ -298,6 +298,14 @@ namespace UnityEngine
 			Rect sr = Record("button", position, content.text, content.image ?? (style == null ? null : style.normal.background));
 			bool pressed;
 			return Clickable(sr, out pressed);
+		}
+		// As a Button, and also true on each frame (from the press's own) that a press begun inside it is held inside it.
+		public static bool RepeatButton(Rect position, string text, GUIStyle style) { return RepeatButton(position, new GUIContent(text), style); }
+		public static bool RepeatButton(Rect position, GUIContent content, GUIStyle style)
+		{
+			int id = controlIndex, who = owner == null ? 0 : owner.GetInstanceID();
+			if (Button(position, content, style)) return true;
+			return enabled && !isDown && Input.GetMouseButton(0) && hotOwner == who && hotIndex == id && ScreenRect(position).Contains(currentEvent.mousePosition);
 		}
 
 		public static string TextField(Rect position, string text) { return Field(position, text, null); }
