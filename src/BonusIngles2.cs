@@ -865,6 +865,11 @@ public class BonusIngles2 : MonoBehaviour {
             GELevel.GetComponent<LevelControllerIngles4>().ContinueGame();
         }
 
+        if(GELevel.GetComponent<LevelControllerIngles5>()!=null)
+        {
+            GELevel.GetComponent<LevelControllerIngles5>().ContinueGame();
+        }
+
         // Left out of the build until LevelControllerMatematicas5, LevelControllerLengua5 and
         // LevelControllerIngles6 build (issues 10, 16, 23).
         /*

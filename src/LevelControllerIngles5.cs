@@ -782,10 +782,11 @@ public class LevelControllerIngles5 : LevelController
 			}
 		}
 		// A type 2 walk always ends with okCalculateMove false, because the loop runs until a step
-		// fails. The type == 2 test keeps the cells already walked. If the very first step is
+		// fails. The type == 2 test keeps the cells already walked, and countCellsMove those of a
+		// type 1 walk that meets the street's end before a crossing. If the very first step is
 		// blocked, the robot is tweened in place with a zero count, and that still counts as a
 		// move.
-		if (okCalculateMove || type == 2) { //ButtonGoToEnd
+		if (okCalculateMove || type == 2 || countCellsMove > 0) { //ButtonGoToEnd
 			okCalculateMove = true;
             isMove = true;
             canUndo = true;
@@ -890,8 +891,7 @@ public class LevelControllerIngles5 : LevelController
 
     /// <summary>
     /// Points the arrow at the building faced, if any, and enables Done only then. The building
-    /// indexes are keys in the name dictionary for the current map, and an index with no entry
-    /// there would throw.
+    /// indexes are keys in the name dictionary for the current map; 0, no building, is not.
     /// </summary>
     private void CheckBuildingOnFront()
     {
@@ -929,7 +929,7 @@ public class LevelControllerIngles5 : LevelController
                 break;
         }
         string nombreEdificio = string.Empty;
-        if (indiceEdificio != -1)
+        if (indiceEdificio > 0)
         {
             if (level == 1 || level == 2)
             {
