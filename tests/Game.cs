@@ -71,6 +71,18 @@ public static class Game
 		Host.Frame();
 	}
 
+	// A bonus round of the three-answer layout (two answers) played right to its end: the camera comes back to the game.
+	public static void PlayBonus()
+	{
+		for (int e = 0; e < 5; e++)
+		{
+			BonusIngles2 bonus = null;
+			Xunit.Assert.True(Host.RunUntil(() => (bonus = UnityEngine.Object.FindObjectOfType<BonusIngles2>()) != null && Host.FindAll("GEAnswerBonus(Clone)").Count == 2 && !bonus.blockButton, 5f), "no bonus exercise");
+			Host.TapObject(Host.FindAll("GEAnswerBonus(Clone)").Find(b => b.GetComponent<AnswerControllerBonusIngles2>().answerindex == 0));
+		}
+		Xunit.Assert.True(Host.RunUntil(() => UnityEngine.Object.FindObjectOfType<BonusIngles2>() == null && Camera.main.transform.position == new Vector3(0, 0, -10), 5f));
+	}
+
 	public static T Level<T>() where T : Component
 	{
 		GameObject level = GameObject.Find("Level");

@@ -58,13 +58,7 @@ public class Ingles4Tests
 	// Picks the right answer of each question of the bonus round, then waits for the game again.
 	static void PlayBonus()
 	{
-		for (int e = 0; e < 5; e++)
-		{
-			BonusIngles2 bonus = null;
-			Assert.True(Host.RunUntil(() => (bonus = Object.FindObjectOfType<BonusIngles2>()) != null && Host.FindAll("GEAnswerBonus(Clone)").Count == 2 && !bonus.blockButton, 5f), "no bonus exercise");
-			Host.TapObject(Host.FindAll("GEAnswerBonus(Clone)").Find(b => b.GetComponent<AnswerControllerBonusIngles2>().answerindex == 0));
-		}
-		Assert.True(Host.RunUntil(() => Object.FindObjectOfType<BonusIngles2>() == null && Camera.main.transform.position == new Vector3(0, 0, -10), 5f));
+		Game.PlayBonus();
 		Assert.Equal(2, Level.scalefactorBonus);
 	}
 

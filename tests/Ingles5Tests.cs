@@ -94,17 +94,6 @@ public class Ingles5Tests
 	}
 
 	// Picks the right answer of each question of the bonus round, then waits for the city again.
-	static void PlayBonus()
-	{
-		for (int e = 0; e < 5; e++)
-		{
-			BonusIngles2 bonus = null;
-			Assert.True(Host.RunUntil(() => (bonus = Object.FindObjectOfType<BonusIngles2>()) != null && Host.FindAll("GEAnswerBonus(Clone)").Count == 2 && !bonus.blockButton, 5f), "no bonus exercise");
-			Host.TapObject(Host.FindAll("GEAnswerBonus(Clone)").Find(b => b.GetComponent<AnswerControllerBonusIngles2>().answerindex == 0));
-		}
-		Assert.True(Host.RunUntil(() => Object.FindObjectOfType<BonusIngles2>() == null && Camera.main.transform.position == new Vector3(0, 0, -10), 5f));
-	}
-
 	[Theory]
 	[InlineData(1)]
 	[InlineData(2)]
@@ -144,7 +133,7 @@ public class Ingles5Tests
 			Assert.Equal(2, Level.scalefactorBonus);
 			Assert.True(Level.score > score);
 			// The third right in a row starts the bonus round.
-			if (i == 3) PlayBonus();
+			if (i == 3) Game.PlayBonus();
 		}
 		Assert.True(Game.Shows(Game.Text.ButtonRepeat, 5f));
 		Assert.Equal(3, MenuEndController.star);
