@@ -117,8 +117,8 @@ namespace PlayerHost
 			{
 				a.ListAudiosRespuestas = new AudioClip[26];
 				for (int i = 0; i < 26; i++) a.ListAudiosRespuestas[i] = Host.Sound("Letra" + (char)('A' + i));
-				a.ListAudiosPreguntas = new AudioClip[25];
-				for (int i = 0; i < 25; i++) a.ListAudiosPreguntas[i] = Host.Sound("Pregunta" + i);
+				a.ListAudiosPreguntas = new AudioClip[60];
+				for (int i = 0; i < 60; i++) a.ListAudiosPreguntas[i] = Host.Sound("Pregunta" + i);
 			});
 		}
 
