@@ -1,14 +1,14 @@
 using System.Collections.Generic;
 
-public class JugadasLevelTemplate
+public class JugadasLevelIngles3
 {
-	private static JugadasLevelTemplate instance;
+	private static JugadasLevelIngles3 instance;
 	public List<JugadaRespuestasGeneral> LevelMoves1;
 	public List<JugadaRespuestasGeneral> LevelMoves2;
 	public List<JugadaRespuestasGeneral> LevelMoves3;
 	public List<JugadaRespuestasGeneral> LevelMoves4;
 
-	public JugadasLevelTemplate () {
+	public JugadasLevelIngles3 () {
 
 		// Each level builds its own lists, even though the values match, so changing one level's
 		// moves never alters another level.
@@ -77,9 +77,9 @@ public class JugadasLevelTemplate
 	/// The shared copy is created lazily on the first call. Calling the public constructor directly
 	/// gives a separate, unshared copy.
 	/// </summary>
-	public static JugadasLevelTemplate getInstance(){
+	public static JugadasLevelIngles3 getInstance(){
 		if (instance == null) {
-			instance = new JugadasLevelTemplate();
+			instance = new JugadasLevelIngles3();
 		}
 		return instance;
 	}
@@ -87,6 +87,6 @@ public class JugadasLevelTemplate
 	public void ResetJugadasLevel(){
 		// This swaps in a fresh shared copy but leaves this object untouched, so any caller still
 		// holding the old reference or its lists keeps the old, possibly altered, moves.
-		instance = new JugadasLevelTemplate ();
+		instance = new JugadasLevelIngles3 ();
 	}
 }
