@@ -49,7 +49,7 @@ public class ItemControllerIngles3 : MonoBehaviour {
 				// A star is destroyed rather than recycled, and the level is told it may spawn
 				// another.
 				lvl1.canStarRespawn = true;
-				Destroy(gameObject);
+				Destroy(transform.root.gameObject);
 			}else
 			if(controlGE){
 				// The flag blocks further scheduling until the respawn coroutine finishes, so an

@@ -237,9 +237,10 @@ public class Level1Ingles3 : LevelController
             float randomwait = Random.Range(0.5f, 1.5f);
             StartCoroutine(WaitForThrowFood(randomwait));
         }
-        if (canStarRespawn && canStarRespawn)
+        if (canStarRespawn)
         {
             canStarRespawn = false;
+            StartCoroutine(CreateStar(Random.Range(0.5f, 1.5f)));
         }
     }
 
@@ -511,9 +512,9 @@ public class Level1Ingles3 : LevelController
         item.GetComponent<PolygonCollider2D>().sharedMaterial = MaterialFisicoObjetos;
         item.GetComponent<PolygonCollider2D>().enabled = true;
         // The star gets a child trigger with a radius of 1, and the item controller sits on that
-        // child, not on the star.
+        // child, not on the star; the child is named "Star" too, the name the cut and the fall know.
         GameObject child = new GameObject();
-        child.name = "Collider";
+        child.name = "Star";
         child.transform.parent = item.transform;
         child.transform.position = item.transform.position;
         child.AddComponent<Rigidbody2D>().isKinematic = true;
