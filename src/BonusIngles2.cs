@@ -868,8 +868,8 @@ public class BonusIngles2 : MonoBehaviour {
             GELevel.GetComponent<LevelControllerIngles4>().ContinueGame();
         }
 
-        // Left out of the build until LevelControllerMatematicas5, LevelControllerLengua5 and
-        // LevelControllerIngles6 build (issues 10, 16, 23).
+        // Left out of the build until LevelControllerMatematicas5 and LevelControllerLengua5
+        // build (issues 10, 16).
         /*
         if(GELevel.GetComponent<LevelControllerMatematicas5>()!=null)
         {
@@ -880,12 +880,12 @@ public class BonusIngles2 : MonoBehaviour {
         {
             GELevel.GetComponent<LevelControllerLengua5>().ContinueGame();
         }
+        */
 
         if(GELevel.GetComponent<LevelControllerIngles6>()!=null)
         {
             GELevel.GetComponent<LevelControllerIngles6>().ContinueGame();
         }
-        */
 
         // geAnswers and GETextAnswerResult stay null if the round ends before the first exercise
         // is built.

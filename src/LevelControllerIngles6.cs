@@ -249,8 +249,8 @@ public class LevelControllerIngles6 : LevelController {
                 PauseGameTime();
 
                 //Incrementar el speed de la snake
-                oldspeed = GEHeadSnake.GetComponent<HeadFollowLineControllerIngles6>().factorspeedSnake + 0.1f;
-                GEHeadSnake.GetComponent<HeadFollowLineControllerIngles6>().factorspeedSnake = oldspeed;
+                oldspeed += 0.1f;
+                GEHeadSnake.GetComponent<HeadFollowLineControllerIngles6>().factorspeedSnake += 0.1f;
 
                 exerciseNowBonus++;
                 Camera.main.GetComponent<AudiosInglesController>().startAudioRespuesta(actualJugadaRespuestas[move].respuestaAudio);
