@@ -25,8 +25,9 @@ public class ClickShipMoveControllerMatematicas5 : MonoBehaviour {
 	
 	void Update () 
 	{
-		// While the level is waiting to finish, input is ignored and the motors stay off.
-		if (!lvl.waitToFinish) {
+		// While the level is waiting to finish or the ship is held (blockMove), input is ignored
+		// and the motors stay off.
+		if (!lvl.waitToFinish && !GetComponent<ShipControllerMatematicas5>().blockMove) {
 			if(Input.GetMouseButton (0)){
 				
 				TargetPositionX = Camera.main.ScreenToWorldPoint (new Vector3(Input.mousePosition.x,0f,Distance)).x;

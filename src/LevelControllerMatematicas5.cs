@@ -708,7 +708,7 @@ public class LevelControllerMatematicas5 : LevelController {
 		CameraControllerGames.getInstance ().moveToMarker (2);
 		GameObject GEInstantiateBonusLevel = Instantiate (GEBonusLevel) as GameObject;
 		GEInstantiateBonusLevel.GetComponent<BonusIngles2> ().GELevel = base.gameObject;		
-		GEInstantiateProgressBarTimerGame.GetComponent<ProgressBarTimerGameControllerMatematicas5>().showProgress = false;
+		GEInstantiateProgressBarTimerGame.GetComponent<ProgressBarTimerGameController>().showProgress = false;
 	}
 	/// <summary>
 	/// Called when the bonus round ends. It brings the camera and timer back, resumes the exercise
@@ -716,7 +716,7 @@ public class LevelControllerMatematicas5 : LevelController {
 	/// </summary>
 	public void ContinueGame(){
 		CameraControllerGames.getInstance ().moveToMarker (4);
-		GEInstantiateProgressBarTimerGame.GetComponent<ProgressBarTimerGameControllerMatematicas5>().showProgress = true;
+		GEInstantiateProgressBarTimerGame.GetComponent<ProgressBarTimerGameController>().showProgress = true;
 		StartCoroutine (WaitForStartContinueExercise (1.5f));
 		StartCoroutine (WaitForStartContinueTime (1.5f));
 		exerciseNowBonus=0;

@@ -345,7 +345,10 @@ namespace UnityEngine
 			HashSet<long> seen = new HashSet<long>(), touching = new HashSet<long>();
 			List<KeyValuePair<Collider2D, Rigidbody2D>> withBody = new List<KeyValuePair<Collider2D, Rigidbody2D>>();
 			Dictionary<Collider2D, Rigidbody2D> rbOf = new Dictionary<Collider2D, Rigidbody2D>();
-			foreach (Collider2D c in cols) { Rigidbody2D rb = c.attachedRigidbody; rbOf[c] = rb; if (rb != null) withBody.Add(new KeyValuePair<Collider2D, Rigidbody2D>(c, rb)); }
+			// Each shape's box, once a step: pairs whose boxes lie more than a unit apart (room for the pushes
+			// of this step) are not tested shape by shape.
+			Dictionary<Collider2D, Bounds> box = new Dictionary<Collider2D, Bounds>();
+			foreach (Collider2D c in cols) { Rigidbody2D rb = c.attachedRigidbody; rbOf[c] = rb; box[c] = c.bounds; if (rb != null) withBody.Add(new KeyValuePair<Collider2D, Rigidbody2D>(c, rb)); }
 			List<Action> messages = new List<Action>();
 			foreach (KeyValuePair<Collider2D, Rigidbody2D> kv in withBody)
 			{
@@ -361,6 +364,8 @@ namespace UnityEngine
 					bool trigger = a.isTrigger || b.isTrigger;
 					bool dynamic = !ra.isKinematic || (rbb != null && !rbb.isKinematic);
 					if (!trigger && !dynamic) continue;
+					Bounds p = box[a], q = box[b];
+					if (p.min.x > q.max.x + 1 || q.min.x > p.max.x + 1 || p.min.y > q.max.y + 1 || q.min.y > p.max.y + 1) continue;
 					Vector2 normal; float depth; Vector2 point;
 					if (!Shapes.Overlap(a, b, out normal, out depth, out point)) continue;
 					touching.Add(key);
