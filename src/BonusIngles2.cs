@@ -863,6 +863,11 @@ public class BonusIngles2 : MonoBehaviour {
             GELevel.GetComponent<LevelAnswersControllerMatematicas3Lv1>().ContinueGame();
         }
 
+        if(GELevel.GetComponent<LevelControllerIngles4>()!=null)
+        {
+            GELevel.GetComponent<LevelControllerIngles4>().ContinueGame();
+        }
+
         if(GELevel.GetComponent<LevelControllerMatematicas5>()!=null)
         {
             GELevel.GetComponent<LevelControllerMatematicas5>().ContinueGame();
