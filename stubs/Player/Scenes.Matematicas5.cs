@@ -2,7 +2,7 @@
 // the background in the scene; the four level prefabs; the stage each level instantiates (the ship with
 // its head, body and engine flames, the question and bonus texts, the spawn markers, the earth that sends
 // missed numbers back up and the left border where clouds end); the falling number, star and cloud
-// prefabs, the effects and the bonus round. The camera shows 13.3 x 10 units, its top at the height
+// prefabs, the effects and the bonus round. The camera shows 10.7 x 8 units, its top at the height
 // where numbers appear (18.8).
 using EngineHost;
 using UnityEngine;
@@ -16,12 +16,12 @@ namespace PlayerHost
 			GameScene("SceneMatematicas5", () => new[] {
 				Host.Prefab("Matematicas5/Level1"), Host.Prefab("Matematicas5/Level2"),
 				Host.Prefab("Matematicas5/Level3"), Host.Prefab("Matematicas5/Level4") },
-				new Vector3(0, 14, -10), BonusCenter + new Vector3(0, 0, -10), () =>
+				new Vector3(0, 15, -10), BonusCenter + new Vector3(0, 0, -10), () =>
 				{
-					Add<SpriteRenderer>(Obj("cielo_matematicas5", null, 0, 14, 2), s => s.sprite = Host.Sprite("cielo_matematicas5", 13.4f, 10));
-					Add<SpriteRenderer>(Obj("fondo_level", null, 0, 14, 1), s => s.sprite = Host.Sprite("fondo_level", 13.4f, 10));
+					Add<SpriteRenderer>(Obj("cielo_matematicas5", null, 0, 15, 2), s => s.sprite = Host.Sprite("cielo_matematicas5", 10.7f, 8));
+					Add<SpriteRenderer>(Obj("fondo_level", null, 0, 15, 1), s => s.sprite = Host.Sprite("fondo_level", 10.7f, 8));
 					BonusScene(BonusCenter);
-				});
+				}, true, 4);
 
 			for (int n = 1; n <= 4; n++)
 			{
@@ -31,10 +31,10 @@ namespace PlayerHost
 					GameObject go = Obj("Level" + level);
 					Add<LevelControllerMatematicas5>(go, l =>
 					{
-						l.level = level; l.timeGame = 120;
+						l.level = level; l.timeGame = 120; l.exercise = 8;
 						l.GEFinishGame = Host.Prefab("GEFinishGame"); l.GEHeartController = Host.Prefab("GEHeartController");
 						l.progressBarTimerGame = Host.Prefab("Matematicas5/ProgressBar"); l.GELevelMatematicas5 = Host.Prefab("Matematicas5/Stage");
-						l.spriteBackGround = Host.Sprite("cielo" + level, 13.4f, 10);
+						l.spriteBackGround = Host.Sprite("cielo" + level, 10.7f, 8);
 						l.geAnswerLevel = Host.Prefab("Matematicas5/Answer"); l.GEStarBonus = Host.Prefab("Matematicas5/Star");
 						l.GECloud = Host.Prefab("Matematicas5/Cloud"); l.GEBonusLevel = Host.Prefab("Matematicas5/Bonus");
 						l.spriteCloud1 = Host.Sprite("nube1", 3, 1.5f); l.spriteCloud2 = Host.Sprite("nube2", 2.5f, 1.2f);
@@ -55,14 +55,16 @@ namespace PlayerHost
 				GameObject pregunta = Obj("TextoPregunta", go, 0, 18.5f);
 				Add<SpriteRenderer>(pregunta, s => s.sprite = Host.Sprite("TextoPregunta", 5, 1));
 				Text("questiontext", pregunta, 0, -0.5f);
-				GameObject bonus = Obj("TextoBonus", go, 0, 10);
+				GameObject bonus = Obj("TextoBonus", go, 0, 11.5f);
 				Add<SpriteRenderer>(bonus, s => s.sprite = Host.Sprite("TextoBonus", 4, 1));
 				Text("questiontext", bonus);
+				// The clouds, moved by their tweens, carry no body: the border's body (no gravity) meets them.
 				GameObject border = Obj("GEBorderLeftClouds", go);
+				Add<Rigidbody2D>(border, r => r.gravityScale = 0);
 				Add<BoxCollider2D>(border, b => { b.isTrigger = true; b.size = new Vector2(1, 24); });
 				Obj("GEInstantiateDropStart", go);
 				Obj("GEInstantiateDropFinish", go);
-				Add<BoxCollider2D>(Obj("GEBottomEarth", go, 0, 8.5f), b => { b.isTrigger = true; b.size = new Vector2(40, 1); });
+				Add<BoxCollider2D>(Obj("GEBottomEarth", go, 0, 10.3f), b => { b.isTrigger = true; b.size = new Vector2(40, 1); });
 				Ship5(go);
 				return go;
 			});
@@ -83,7 +85,6 @@ namespace PlayerHost
 			{
 				GameObject go = Obj("GECloud");
 				Add<SpriteRenderer>(go);
-				Add<Rigidbody2D>(go, r => { r.isKinematic = true; r.gravityScale = 0; });
 				Add<BoxCollider2D>(go, b => { b.isTrigger = true; b.size = new Vector2(0.2f, 0.2f); });
 				Add<CloudMatematicas5>(go);
 				return go;
@@ -101,7 +102,7 @@ namespace PlayerHost
 		// catches the numbers, the body the caught ones shrink into, and the two engine flames.
 		static void Ship5(GameObject stage)
 		{
-			GameObject ship = Obj("GEShip", stage, 0, 10.5f);
+			GameObject ship = Obj("GEShip", stage, 0, 12.87171f);
 			Add<SpriteRenderer>(ship, s => s.sprite = Host.Sprite("GEShip", 12, 9));
 			Add<Rigidbody2D>(ship, r => { r.gravityScale = 0; r.fixedAngle = true; r.drag = 3; });
 			GameObject head = Obj("GEShipHead", ship, 0, 4);

@@ -49,7 +49,8 @@ namespace UnityEngine
 
 		internal void Integrate(float dt)
 		{
-			if (isKinematic) { force = Vector2.zero; torque = 0; return; }
+			// A kinematic body is moved by its script alone: it keeps no velocity to carry into its next fall.
+			if (isKinematic) { force = Vector2.zero; torque = 0; velocity = Vector2.zero; angularVelocity = 0; return; }
 			velocity += (Physics2D.gravity * gravityScale + force / Math.Max(mass, 1e-4f)) * dt;
 			velocity *= 1f / (1f + drag * dt);
 			force = Vector2.zero;
