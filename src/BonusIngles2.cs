@@ -870,14 +870,13 @@ public class BonusIngles2 : MonoBehaviour {
             GELevel.GetComponent<LevelControllerIngles5>().ContinueGame();
         }
 
-        // Left out of the build until LevelControllerMatematicas5 and LevelControllerLengua5
-        // build (issues 10, 16).
-        /*
         if(GELevel.GetComponent<LevelControllerMatematicas5>()!=null)
         {
             GELevel.GetComponent<LevelControllerMatematicas5>().ContinueGame();
         }
 
+        // Left out of the build until LevelControllerLengua5 builds (issue 16).
+        /*
         if(GELevel.GetComponent<LevelControllerLengua5>()!=null)
         {
             GELevel.GetComponent<LevelControllerLengua5>().ContinueGame();
