@@ -136,9 +136,10 @@ namespace UnityEngine
 		internal override Vector2[] WorldPolygon()
 		{
 			Vector2 h = size * 0.5f;
+			Matrix4x4 m = transform.localToWorldMatrix;
 			return new Vector2[] {
-				transform.TransformPoint(offset + new Vector2(-h.x, -h.y)), transform.TransformPoint(offset + new Vector2(h.x, -h.y)),
-				transform.TransformPoint(offset + new Vector2(h.x, h.y)), transform.TransformPoint(offset + new Vector2(-h.x, h.y)) };
+				m.MultiplyPoint3x4(offset + new Vector2(-h.x, -h.y)), m.MultiplyPoint3x4(offset + new Vector2(h.x, -h.y)),
+				m.MultiplyPoint3x4(offset + new Vector2(h.x, h.y)), m.MultiplyPoint3x4(offset + new Vector2(-h.x, h.y)) };
 		}
 	}
 
@@ -347,6 +348,7 @@ namespace UnityEngine
 			Dictionary<Collider2D, Rigidbody2D> rbOf = new Dictionary<Collider2D, Rigidbody2D>();
 			foreach (Collider2D c in cols) { Rigidbody2D rb = c.attachedRigidbody; rbOf[c] = rb; if (rb != null) withBody.Add(new KeyValuePair<Collider2D, Rigidbody2D>(c, rb)); }
 			List<Action> messages = new List<Action>();
+			Dictionary<Collider2D, Bounds> boxes = new Dictionary<Collider2D, Bounds>();
 			foreach (KeyValuePair<Collider2D, Rigidbody2D> kv in withBody)
 			{
 				Collider2D a = kv.Key;
@@ -355,12 +357,14 @@ namespace UnityEngine
 					if (a == b) continue;
 					Rigidbody2D ra = kv.Value, rbb = rbOf[b];
 					if (rbb == ra) continue;
-					long key = Key(a, b);
-					if (seen.Contains(key)) continue;
-					seen.Add(key);
 					bool trigger = a.isTrigger || b.isTrigger;
 					bool dynamic = !ra.isKinematic || (rbb != null && !rbb.isKinematic);
 					if (!trigger && !dynamic) continue;
+					// Colliders that nothing moves during this pass are first tested by their boxes.
+					if (!dynamic && Apart(Box(a, boxes), Box(b, boxes))) continue;
+					long key = Key(a, b);
+					if (seen.Contains(key)) continue;
+					seen.Add(key);
 					Vector2 normal; float depth; Vector2 point;
 					if (!Shapes.Overlap(a, b, out normal, out depth, out point)) continue;
 					touching.Add(key);
@@ -397,6 +401,18 @@ namespace UnityEngine
 				else messages.Add(() => { Send(a, ra, "OnCollisionExit2D", MakeCollision(b, rb, a, Vector2.zero, Vector2.zero, ra)); Send(b, rb, "OnCollisionExit2D", MakeCollision(a, ra, b, Vector2.zero, Vector2.zero, rb)); });
 			}
 			foreach (Action m in messages) m();
+		}
+
+		static Bounds Box(Collider2D c, Dictionary<Collider2D, Bounds> boxes)
+		{
+			Bounds b;
+			if (!boxes.TryGetValue(c, out b)) boxes[c] = b = c.bounds;
+			return b;
+		}
+
+		static bool Apart(Bounds a, Bounds b)
+		{
+			return a.max.x < b.min.x || b.max.x < a.min.x || a.max.y < b.min.y || b.max.y < a.min.y;
 		}
 
 		static Collision2D MakeCollision(Collider2D other, Rigidbody2D otherRb, Collider2D self, Vector2 point, Vector2 normal, Rigidbody2D selfRb)
