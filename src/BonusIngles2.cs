@@ -863,19 +863,21 @@ public class BonusIngles2 : MonoBehaviour {
             GELevel.GetComponent<LevelAnswersControllerMatematicas3Lv1>().ContinueGame();
         }
 
-        // Left out of the build until LevelControllerMatematicas5, LevelControllerLengua5 and
-        // LevelControllerIngles6 build (issues 10, 16, 23).
+        // Left out of the build until LevelControllerMatematicas5 and LevelControllerIngles6 build
+        // (issues 10, 23).
         /*
         if(GELevel.GetComponent<LevelControllerMatematicas5>()!=null)
         {
             GELevel.GetComponent<LevelControllerMatematicas5>().ContinueGame();
         }
+        */
 
         if(GELevel.GetComponent<LevelControllerLengua5>()!=null)
         {
             GELevel.GetComponent<LevelControllerLengua5>().ContinueGame();
         }
 
+        /*
         if(GELevel.GetComponent<LevelControllerIngles6>()!=null)
         {
             GELevel.GetComponent<LevelControllerIngles6>().ContinueGame();

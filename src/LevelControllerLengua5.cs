@@ -143,6 +143,7 @@ float ar = width / height;
 
         GEInstantiateProgressBarTimerGame = (GameObject)Instantiate(progressBarTimerGame);
         GEInstantiateProgressBarTimerGame.GetComponent<ProgressBarTimerGameController>().Level = this.gameObject;
+        GEInstantiateProgressBarTimerGame.GetComponent<ProgressBarTimerGameControllerLengua5>().Level = this.gameObject;
 
         GEInstantiateHeartController = (GameObject)Instantiate(GEHeartController);
         GEInstantiateHeartController.transform.parent = this.gameObject.transform;
@@ -288,7 +289,8 @@ float ar = width / height;
     public void EnterHeadBurrow(GameObject GEDoorSelected, int answerindex)
     {
         // This counts each door entry, right or wrong; the exercise resolves only when the count
-        // equals the number of burrows, and it passes only if every entry was right.
+        // equals the number of words sent (one in touch mode), and it passes only if every entry
+        // was right.
         moveInserted++;
         if (GEDoorSelected.GetComponent<DoorControllerLengua5>().doorAnswer == actualJugadaRespuestas[move].madriguera[answerindex])
         {
@@ -325,9 +327,9 @@ float ar = width / height;
         }
        
 
-        if(actualJugadaRespuestas[move].madriguera.Count==moveInserted)
+        if(totalCountAnswers==moveInserted)
         {
-			if (answerRightsTotal == actualJugadaRespuestas [move].madriguera.Count) {
+			if (answerRightsTotal == totalCountAnswers) {
 				RightPosition ();
 			} else {
 				FailExercise ();
@@ -348,7 +350,7 @@ float ar = width / height;
         blockButton = true;
 		// Runs when the tail reaches a burrow; the exercise advances only once every burrow of
 		// this move has been entered.
-		if (actualJugadaRespuestas [move].madriguera.Count == moveInserted) {
+		if (totalCountAnswers == moveInserted) {
             foreach(DoorControllerLengua5 GEdoor in myListDoorControllerLengua5)
             {
                 GEdoor.CloseDoor(0);

@@ -295,16 +295,18 @@ public class fallingandcuttingLetrisLengua5 : MonoBehaviour {
 				// The last cube is alone in its run, so it is both head and body, and it also gets
 				// a LetrisBodyLengua5 marked as tail.
 				cubes[position].GetComponent<HeadFollowLineControllerLengua5>().geGroupLetris = new GameObject[0];
-				cubes[position].GetComponent<HeadFollowLineControllerLengua5>().answerindex = answer.cortarletras.Count - 1;
 				cubes[position].GetComponent<HeadFollowLineControllerLengua5>().GEAlphaHeadLetris = GEAlphaHeadLetris;
 				cubes[position].GetComponent<HeadFollowLineControllerLengua5>().SetColorHead();
 				
 				cubes[position].AddComponent<LetrisBodyLengua5>();
 				cubes[position].GetComponent<LetrisBodyLengua5>().levelControllerLengua5 = lvl1lengua5;
 				cubes[position].GetComponent<LetrisBodyLengua5>().tail = true;
-				if(groupLetris == answer.cortarletras.Count - 2){
-					myListLetrisLengua5[position].Group = answer.cortarletras.Count-1;
-				}
+			}
+			// The last cube heads the last word, alone or not: it takes that word's index, and its
+			// group with its letters.
+			cubes[position].GetComponent<HeadFollowLineControllerLengua5>().answerindex = answer.cortarletras.Count - 1;
+			if(groupLetris == answer.cortarletras.Count - 2){
+				myListLetrisLengua5[position].Group = answer.cortarletras.Count-1;
 			}
 			// A group of -1 marks letters that no cut has assigned yet.
 			bool stopfollowLine = false;
@@ -412,7 +414,8 @@ public class fallingandcuttingLetrisLengua5 : MonoBehaviour {
 			if(i != answer.letras.Count - 1){
 				cube.AddComponent<LetrisBodyLengua5>();
 				cube.GetComponent<LetrisBodyLengua5>().levelControllerLengua5 = lvl1lengua5;				
-				if(i == 0){
+				// The first letter of each word is its tail, which reports the word in its burrow.
+				if(i == 0 || starofword){
 					cube.GetComponent<LetrisBodyLengua5>().tail = true;
 				}
 			}			
@@ -430,7 +433,8 @@ public class fallingandcuttingLetrisLengua5 : MonoBehaviour {
 			// A higher index draws above a lower one, so later cubes overlap earlier ones.
 			cubes[i].GetComponent<SpriteRenderer>().sortingOrder =50 + i;
 		}
-		HideText ();
+		// In touch mode the words start touchable, their letters shown; in cut mode the letters hide.
+		if (touchletris) ShowText (string.Empty); else HideText ();
 		PlaceToStartPosition ();
 	}
 	/// <summary>
