@@ -875,13 +875,10 @@ public class BonusIngles2 : MonoBehaviour {
             GELevel.GetComponent<LevelControllerMatematicas5>().ContinueGame();
         }
 
-        // Left out of the build until LevelControllerLengua5 builds (issue 16).
-        /*
         if(GELevel.GetComponent<LevelControllerLengua5>()!=null)
         {
             GELevel.GetComponent<LevelControllerLengua5>().ContinueGame();
         }
-        */
 
         if(GELevel.GetComponent<LevelControllerIngles6>()!=null)
         {

@@ -137,9 +137,10 @@ namespace UnityEngine
 		internal override Vector2[] WorldPolygon()
 		{
 			Vector2 h = size * 0.5f;
+			Matrix4x4 m = transform.localToWorldMatrix;
 			return new Vector2[] {
-				transform.TransformPoint(offset + new Vector2(-h.x, -h.y)), transform.TransformPoint(offset + new Vector2(h.x, -h.y)),
-				transform.TransformPoint(offset + new Vector2(h.x, h.y)), transform.TransformPoint(offset + new Vector2(-h.x, h.y)) };
+				m.MultiplyPoint3x4(offset + new Vector2(-h.x, -h.y)), m.MultiplyPoint3x4(offset + new Vector2(h.x, -h.y)),
+				m.MultiplyPoint3x4(offset + new Vector2(h.x, h.y)), m.MultiplyPoint3x4(offset + new Vector2(-h.x, h.y)) };
 		}
 	}
 
