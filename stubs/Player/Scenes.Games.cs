@@ -87,14 +87,7 @@ namespace PlayerHost
 				m.Texturas.BarraPanelInfo = Host.Texture("BarraPanelInfo", 400, 100);
 				m.Texturas.BarraPanelBottomInfo = Host.Texture("BarraPanelBottomInfo", 420, 120);
 			});
-			Add<ReloginMenuController>(go, r =>
-			{
-				r.FondoLogin = Host.Texture("FondoLogin", 500, 500);
-				r.guiSkinButtonGreen = Skin("ButtonGreen");
-				r.guiSkinButtonRed = Skin("ButtonRed");
-				r.GUISkinBlock = Skin("Block");
-				r.guiSkinAlertReloginAdvise = Skin("AlertReloginAdvise");
-			});
+			Relogin(go);
 		}
 
 		// A particle effect prefab that stops by itself.
