@@ -83,6 +83,12 @@ public static class Game
 		Xunit.Assert.True(Host.RunUntil(() => UnityEngine.Object.FindObjectOfType<BonusIngles2>() == null && Camera.main.transform.position == new Vector3(0, 0, -10), 5f));
 	}
 
+	// A field of the game's object that the script keeps to itself.
+	public static T Field<T>(object o, string name)
+	{
+		return (T)o.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).GetValue(o);
+	}
+
 	public static T Level<T>() where T : Component
 	{
 		GameObject level = GameObject.Find("Level");

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using EngineHost;
 using UnityEngine;
 using Xunit;
@@ -7,11 +6,6 @@ using Xunit;
 public class Ingles1Tests
 {
 	static readonly string[] Clouds = { "NubeCentro", "NubeArrIzq", "NubeArrDer", "NubeAbjIzq", "NubeAbjDer" };
-
-	static object Field(object o, string name)
-	{
-		return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
-	}
 
 	// Opens the game at level n and starts it.
 	static MonoBehaviour Start(int n)
@@ -30,9 +24,9 @@ public class Ingles1Tests
 
 	static JugadaRespuestasIngles1 Move(MonoBehaviour level)
 	{
-		int move = (int)Field(level, "move");
-		if (level is LevelSecuencialControllerIngles1) return ((JugadasLevelIngles1)Field(level, "jugadasLevel")).LevelMoves1[move];
-		return ((List<JugadaRespuestasIngles1>)Field(level, "actualJugadaRespuestas"))[move];
+		int move = Game.Field<int>(level, "move");
+		if (level is LevelSecuencialControllerIngles1) return Game.Field<JugadasLevelIngles1>(level, "jugadasLevel").LevelMoves1[move];
+		return Game.Field<List<JugadaRespuestasIngles1>>(level, "actualJugadaRespuestas")[move];
 	}
 
 	static string Text(string name) { return GameObject.Find(name).GetComponent<TextMesh>().text.Replace("\n", " "); }
@@ -50,7 +44,7 @@ public class Ingles1Tests
 		Assert.True(Host.RunUntil(() =>
 		{
 			found = null;
-			if (level == null || !(bool)Field(level, "canclick")) return false;
+			if (level == null || !Game.Field<bool>(level, "canclick")) return false;
 			foreach (string name in Clouds)
 			{
 				AnswerControllerIngles1 a = GameObject.Find(name).GetComponent<AnswerControllerIngles1>();
@@ -65,7 +59,7 @@ public class Ingles1Tests
 	// and the robot's bubble shows it; up to the end menu.
 	static void PlayToEnd(MonoBehaviour level, int wrongAt = -1)
 	{
-		int moves = level is LevelSecuencialControllerIngles1 ? ((JugadasLevelIngles1)Field(level, "jugadasLevel")).LevelMoves1.Count : (int)Field(level, "exercise");
+		int moves = level is LevelSecuencialControllerIngles1 ? Game.Field<JugadasLevelIngles1>(level, "jugadasLevel").LevelMoves1.Count : Game.Field<int>(level, "exercise");
 		for (int i = 0; i < moves; i++)
 		{
 			JugadaRespuestasIngles1 move = Move(level);

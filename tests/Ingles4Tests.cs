@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using EngineHost;
 using UnityEngine;
 using Xunit;
@@ -8,9 +7,8 @@ using Xunit;
 public class Ingles4Tests
 {
 	static LevelControllerIngles4 Level { get { return Game.Level<LevelControllerIngles4>(); } }
-	static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o); }
-	static JugadaRespuestasIngles4 Move { get { return Field<List<JugadaRespuestasIngles4>>(Level, "actualJugadaRespuestas")[Level.move]; } }
-	static string Question { get { return Field<TextMesh>(Level, "questiontext").text; } }
+	static JugadaRespuestasIngles4 Move { get { return Game.Field<List<JugadaRespuestasIngles4>>(Level, "actualJugadaRespuestas")[Level.move]; } }
+	static string Question { get { return Game.Field<TextMesh>(Level, "questiontext").text; } }
 	static GameObject Hen { get { return Host.FindAny("GEHen"); } }
 	static List<GameObject> Eggs { get { return Host.Objects.FindAll(o => o.GetComponent<AnswerControllerIngles4>() != null); } }
 
@@ -23,7 +21,7 @@ public class Ingles4Tests
 	// Pulls back from the hen to the point that fires the bullet at where the saucer will be, and lets go.
 	static void PullAndShoot()
 	{
-		GameObject ovni = Field<GameObject>(Level, "GEInstantiateOvni");
+		GameObject ovni = Game.Field<GameObject>(Level, "GEInstantiateOvni");
 		Vector2 o0 = ovni.transform.position;
 		Host.Frame();
 		Vector2 o1 = ovni.transform.position, ov = (o1 - o0) / Time.deltaTime;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using EngineHost;
 using UnityEngine;
 using Xunit;
@@ -8,7 +7,7 @@ using B = GUIIngles5.actionButton;
 public class Ingles5Tests
 {
 	static LevelControllerIngles5 Level { get { return Game.Level<LevelControllerIngles5>(); } }
-	static T Field<T>(string name) { return (T)typeof(LevelControllerIngles5).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Level); }
+	static T Field<T>(string name) { return Game.Field<T>(Level, name); }
 	static JugadaRespuestasIngles5 Move { get { return Field<List<JugadaRespuestasIngles5>>("actualJugadaRespuestas")[Level.move]; } }
 	static string Question { get { return Field<TextMesh>("questiontext").text.Replace("\n", " "); } }
 	static GUIIngles5 Panel { get { return Object.FindObjectOfType<GUIIngles5>(); } }

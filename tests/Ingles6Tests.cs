@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using EngineHost;
 using UnityEngine;
 using Xunit;
@@ -9,9 +8,8 @@ using Xunit;
 public class Ingles6Tests
 {
 	static LevelControllerIngles6 Level { get { return Game.Level<LevelControllerIngles6>(); } }
-	static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o); }
-	static JugadaRespuestasIngles6 Move { get { return Field<List<JugadaRespuestasIngles6>>(Level, "actualJugadaRespuestas")[Level.move]; } }
-	static string Question { get { return Field<TextMesh>(Level, "questiontext").text; } }
+	static JugadaRespuestasIngles6 Move { get { return Game.Field<List<JugadaRespuestasIngles6>>(Level, "actualJugadaRespuestas")[Level.move]; } }
+	static string Question { get { return Game.Field<TextMesh>(Level, "questiontext").text; } }
 	static GameObject Head { get { return Level.GEHeadSnake; } }
 	static List<GameObject> Words { get { return Host.FindAll("answerIngles6"); } }
 	static List<GameObject> Body { get { return Host.FindAll("GEBodySnake(Clone)"); } }

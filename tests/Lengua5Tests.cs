@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using EngineHost;
 using UnityEngine;
 using Xunit;
@@ -12,8 +11,7 @@ public class Lengua5Tests
 	static LevelControllerLengua5 Level { get { return Game.Level<LevelControllerLengua5>(); } }
 	static int Lives { get { return Level.GetComponentInChildren<HeartsController>().actualLives; } }
 	static List<HeadFollowLineControllerLengua5> Heads { get { return Object.FindObjectsOfType<HeadFollowLineControllerLengua5>().ToList(); } }
-	static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o); }
-	static JugadaRespuestasLengua5 Move { get { return Field<List<JugadaRespuestasLengua5>>(Level, "actualJugadaRespuestas")[Level.move]; } }
+	static JugadaRespuestasLengua5 Move { get { return Game.Field<List<JugadaRespuestasLengua5>>(Level, "actualJugadaRespuestas")[Level.move]; } }
 	static GameObject Door(int kind) { return Host.FindAll("GEDoorController").Find(d => d.GetComponent<DoorControllerLengua5>().doorAnswer == kind); }
 	static readonly List<GameObject> tapped = new List<GameObject>();
 
@@ -129,7 +127,7 @@ public class Lengua5Tests
 		{
 			BonusIngles2 bonus = null;
 			Assert.True(Host.RunUntil(() => (bonus = Object.FindObjectOfType<BonusIngles2>()) != null && !bonus.blockButton && Host.FindAll("GEAnswerBonus(Clone)").Count == 2, 10));
-			JugadaRespuestasBonusIngles2 q = Field<List<JugadaRespuestasBonusIngles2>>(bonus, "actualJugadaRespuestas")[Field<int>(bonus, "move")];
+			JugadaRespuestasBonusIngles2 q = Game.Field<List<JugadaRespuestasBonusIngles2>>(bonus, "actualJugadaRespuestas")[Game.Field<int>(bonus, "move")];
 			Host.TapObject(Host.FindAll("GEAnswerBonus(Clone)").Find(b => b.GetComponentInChildren<TextMesh>().text == q.respuestas[q.indicerespuestacorrecta[0]]));
 		}
 		Assert.True(Host.RunUntil(() => Camera.main.transform.position == new Vector3(0, 0, -10), 5));

@@ -124,7 +124,7 @@ public class Matematicas1Tests
 		{
 			Host.RunUntil(() => level.isReady && level.balls[0] != null, 4f);
 			Host.Frames(5);
-			JugadaRespuestasGeneral j = ((List<JugadaRespuestasGeneral>)typeof(Level5ControllerMatematicas1).GetField("actualJugadaRespuestas", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(level))[level.move];
+			JugadaRespuestasGeneral j = Game.Field<List<JugadaRespuestasGeneral>>(level, "actualJugadaRespuestas")[level.move];
 			for (int k = 0; k < level.baskets.Length; k++)
 			{
 				Host.DragObject(level.balls[j.indicerespuestacorrecta[k]], level.baskets[k].transform.position);

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using EngineHost;
 using UnityEngine;
 using Xunit;
@@ -10,8 +9,7 @@ public class Matematicas2Tests
 
 	static JugadaRespuestasMatematicas2 Move(LevelAnswersControllerMatematicas2 level)
 	{
-		FieldInfo f = typeof(LevelAnswersControllerMatematicas2).GetField("actualJugadaRespuestas", BindingFlags.Instance | BindingFlags.NonPublic);
-		return ((List<JugadaRespuestasMatematicas2>)f.GetValue(level))[level.move];
+		return Game.Field<List<JugadaRespuestasMatematicas2>>(level, "actualJugadaRespuestas")[level.move];
 	}
 
 	// The robot slot showing the right answer (or a wrong one), once its door is open (or closed).

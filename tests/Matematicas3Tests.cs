@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using EngineHost;
 using UnityEngine;
@@ -16,7 +15,7 @@ public class Matematicas3Tests
 	static int RightIndex()
 	{
 		LevelAnswersControllerMatematicas3Lv1 l = Level;
-		var moves = (List<JugadaRespuestasMatematicas3>)typeof(LevelAnswersControllerMatematicas3Lv1).GetField("actualJugadaRespuestas", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(l);
+		var moves = Game.Field<List<JugadaRespuestasMatematicas3>>(l, "actualJugadaRespuestas");
 		return moves[l.move].indicerespuestacorrecta;
 	}
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using EngineHost;
 using UnityEngine;
 using Xunit;
@@ -23,7 +22,7 @@ public class Matematicas5Tests
 	static string Text(GameObject o) { Transform t = o.transform.Find("answertextMatematicas5"); return t == null ? "*" : t.GetComponent<TextMesh>().text; }
 	static bool IsRight(GameObject o) { return Text(o) == Right; }
 	static bool IsStar(GameObject o) { return Text(o) == "*"; }
-	static bool Storm { get { return (bool)typeof(LevelControllerMatematicas5).GetField("startStorm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(level); } }
+	static bool Storm { get { return Game.Field<bool>(level, "startStorm"); } }
 
 	// The numbers and stars falling above the ship's head.
 	static List<GameObject> Falling(float head)
