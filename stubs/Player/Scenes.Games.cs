@@ -90,6 +90,17 @@ namespace PlayerHost
 			Relogin(go);
 		}
 
+		// The robot floating in its pack (GEPositionRobotito/Robotito) with its greeting, happy, unhappy and speaking states.
+		public static void Robotito(GameObject pack, float width = 1.5f, float height = 2)
+		{
+			GameObject position = Obj("GEPositionRobotito", pack);
+			Add<Animation>(position).Clips(Host.Clip("FloatRobotito", 2, WrapMode.Loop));
+			GameObject robotito = Obj("Robotito", position);
+			Add<SpriteRenderer>(robotito, s => s.sprite = Host.Sprite("Robotito", width, height));
+			Add<Animator>(robotito, a => a.runtimeAnimatorController = Host.Controller("Robotito", "HelloAndGreet", Host.Clip("HelloAndGreet", 1),
+				"Happy", Host.Clip("Happy", 1), "Unhappy", Host.Clip("Unhappy", 1), "SpeakRunDuration", Host.Clip("Speak", 0.5f, WrapMode.Loop)));
+		}
+
 		// A particle effect prefab that stops by itself.
 		public static GameObject Effect(string name)
 		{

@@ -127,12 +127,7 @@ namespace PlayerHost
 			GameObject pack = Obj("PackRobotPensativo", null, 0, 8.810712f, -1);
 			Add<Animation>(pack, a => a.playAutomatically = false).Clips(Host.Clip("AparecerRobot", 1));
 			Add<SpriteRenderer>(Obj("GESpeak", pack, -2, 2), s => s.sprite = Host.Sprite("Bocadillo", 3, 1.5f));
-			GameObject position = Obj("GEPositionRobotito", pack);
-			Add<Animation>(position).Clips(Host.Clip("FloatRobotito", 2, WrapMode.Loop));
-			GameObject robotito = Obj("Robotito", position);
-			Add<SpriteRenderer>(robotito, s => s.sprite = Host.Sprite("Robotito", 2, 2.5f));
-			Add<Animator>(robotito, a => a.runtimeAnimatorController = Host.Controller("Robotito", "HelloAndGreet", Host.Clip("HelloAndGreet", 1),
-				"Happy", Host.Clip("Happy", 1), "Unhappy", Host.Clip("Unhappy", 1), "SpeakRunDuration", Host.Clip("Speak", 0.5f, WrapMode.Loop)));
+			Robotito(pack, 2, 2.5f);
 			GameObject chat = Obj("GloboPalique", pack, 4, 1.5f);
 			Add<SpriteRenderer>(chat, s => s.sprite = Host.Sprite("GloboPalique", 5, 2));
 			Add<Animation>(chat, a => a.playAutomatically = false).Clips(Host.Clip("GloboPaliqueAbre", 0.5f).EndsAt(null, Vector3.one),

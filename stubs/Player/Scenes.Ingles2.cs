@@ -132,12 +132,7 @@ namespace PlayerHost
 			GameObject speak = Obj("GESpeak", robot, 2.8f, 0.8f);
 			Add<SpriteRenderer>(speak, s => s.sprite = Host.Sprite("Bocadillo", 4, 1.6f));
 			Text("questiontext", speak);
-			GameObject position = Obj("GEPositionRobotito", robot);
-			Add<Animation>(position).Clips(Host.Clip("FloatRobotito", 2, WrapMode.Loop));
-			GameObject robotito = Obj("Robotito", position);
-			Add<SpriteRenderer>(robotito, s => s.sprite = Host.Sprite("Robotito", 1.5f, 2));
-			Add<Animator>(robotito, a => a.runtimeAnimatorController = Host.Controller("Robotito", "HelloAndGreet", Host.Clip("HelloAndGreet", 1),
-				"Happy", Host.Clip("Happy", 1), "Unhappy", Host.Clip("Unhappy", 1), "SpeakRunDuration", Host.Clip("Speak", 0.5f, WrapMode.Loop)));
+			Robotito(robot);
 			Add<Robot>(robot, r => r.FloatRobot = true);
 
 			GameObject nube = Obj("NubePensamiento", null, 2, 18.4f, 0.2f);

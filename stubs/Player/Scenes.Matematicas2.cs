@@ -97,12 +97,7 @@ namespace PlayerHost
 			GameObject pack = Obj("PackRobotCustom", null, 6.5f, 2.5f, -1);
 			Add<Animation>(pack, a => a.playAutomatically = false).Clips(Host.Clip("EnterRightToLeft", 1), Host.Clip("ExitLeftToRight", 1));
 			Add<SpriteRenderer>(Obj("GESpeak", pack, -1.5f, 1), s => s.sprite = Host.Sprite("Bocadillo", 2, 1));
-			GameObject position = Obj("GEPositionRobotito", pack);
-			Add<Animation>(position).Clips(Host.Clip("FloatRobotito", 2, WrapMode.Loop));
-			GameObject robotito = Obj("Robotito", position);
-			Add<SpriteRenderer>(robotito, s => s.sprite = Host.Sprite("Robotito", 1.5f, 2));
-			Add<Animator>(robotito, a => a.runtimeAnimatorController = Host.Controller("Robotito", "HelloAndGreet", Host.Clip("HelloAndGreet", 1),
-				"Happy", Host.Clip("Happy", 1), "Unhappy", Host.Clip("Unhappy", 1), "SpeakRunDuration", Host.Clip("Speak", 0.5f, WrapMode.Loop)));
+			Robotito(pack);
 			Add<RobotCustomMatematicas2>(pack, r => r.FloatRobot = true);
 		}
 
