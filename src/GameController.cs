@@ -26,11 +26,11 @@ public class GameController : MonoBehaviour
 		public GameObject EtiquetaDemo;
 		/// <summary>
 		/// Every level template is hidden at start; only the copy made in initializeGame is meant
-		/// to show.
+		/// to show. An exit left over from the last game scene is dropped.
 		/// </summary>
 		void Awake ()
 		{
-				
+				_exitGame = false;
 				for (int i=0; i< levels.Length; i++) {
 						levels [i].SetActive (false);
 				}

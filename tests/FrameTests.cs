@@ -35,6 +35,20 @@ public class FrameTests
 	}
 
 	[Fact]
+	public void BackFromTheEndMenuTheDoorOpensTheGameAgain()
+	{
+		Game.Play("SceneMatematicas1-v2");
+		Game.StartLevel();
+		while (Game.Level<LevelController>() != null) Matematicas1Tests.SolveExercise();
+		Game.Click(Game.Text.ButtonBack);
+		Game.ToScene("SceneLevels");
+		Host.TapObject(GameObject.Find("GEDoor"));
+		Game.ToScene("SceneMatematicas1-v2", 10f);
+		Assert.True(Host.RunUntil(() => MenuStartController._enabledMenu, 2f));
+		Game.StartLevel();
+	}
+
+	[Fact]
 	public void PauseStopsTheClockAndItsMenuLeavesTheGame()
 	{
 		Game.Play("SceneMatematicas1-v2");
