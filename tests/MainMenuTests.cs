@@ -54,6 +54,10 @@ public class MainMenuTests
 			Assert.True(Host.IsDrawn("Bit Sílabas II"));
 			Game.Click(Game.Text.ButtonPlay);
 			Game.ToScene("SceneLevels");
+			Host.Key(KeyCode.Escape);
+			Game.ToScene("SceneMain");
+			Game.Click(Game.Text.ButtonPlay);
+			Game.ToScene("SceneLevels");
 			Host.TapObject(GameObject.Find("GEDoor"));
 			Game.ToScene("SceneLengua2", 10f);
 			Assert.Empty(Host.Errors);

@@ -105,6 +105,7 @@ namespace PlayerHost
 					m.Texturas.PanelUpGame = Host.Texture("PanelUpGame", 700, 206);
 					m.BotonVolverOn = Host.Texture("BotonVolverOn", 300, 86);
 					m.BotonVolverOff = Host.Texture("BotonVolverOff", 300, 86);
+					m.onlyBack = true;
 				});
 			});
 
