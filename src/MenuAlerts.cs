@@ -75,22 +75,8 @@ public class MenuAlerts : MonoBehaviour {
 		GUI.depth = -100;
 
 		if (showAlertError) {
-			GUI.Box(new Rect(originalWidth * 0.5f - 400, originalHeight * 0.5f - 250, 800, 500), string.Empty);
-			GUI.skin.label.fontSize = 40;
-			GUI.skin.label.wordWrap = true;
-			GUI.skin.label.alignment = TextAnchor.MiddleCenter;
-			GUI.Label(new Rect(originalWidth * 0.5f - 380, originalHeight * 0.5f - 230, 760, 300), messageAlertError);
-			if (GUI.Button(new Rect(originalWidth * 0.5f - 250, originalHeight * 0.5f + 100, 500, 120), LanguageController.getInstance().ButtonAcceptLowCase)) {
-				showAlertError = false;
-				if (goToLogin) {
-					goToLogin = false;
-					PlayerController.getInstance()._login = false;
-					PlayerController.getInstance()._enanoActual = new Enano();
-					PlayerController.getInstance().SaveGame();
-					Time.timeScale = 1;
-					Application.LoadLevel("SceneLogin");
-				}
-			}
+			// A window over the whole screen: no control behind the alert takes a press.
+			GUI.Window(2, new Rect(0, 0, originalWidth, originalHeight), AlertErrorBlockWindow, string.Empty, GUIStyle.none);
 		} else if (listLogros.Count > 0) {
 			ObjectLogro logro = listLogros[0];
 			GUI.Box(new Rect(originalWidth * 0.5f - 400, originalHeight * 0.5f - 350, 800, 700), string.Empty);
@@ -110,5 +96,24 @@ public class MenuAlerts : MonoBehaviour {
 
 		GUI.matrix = svMat;
 		GUI.depth = z_depth;
+	}
+
+	void AlertErrorBlockWindow(int windowID){
+		GUI.Box(new Rect(originalWidth * 0.5f - 400, originalHeight * 0.5f - 250, 800, 500), string.Empty);
+		GUI.skin.label.fontSize = 40;
+		GUI.skin.label.wordWrap = true;
+		GUI.skin.label.alignment = TextAnchor.MiddleCenter;
+		GUI.Label(new Rect(originalWidth * 0.5f - 380, originalHeight * 0.5f - 230, 760, 300), messageAlertError);
+		if (GUI.Button(new Rect(originalWidth * 0.5f - 250, originalHeight * 0.5f + 100, 500, 120), LanguageController.getInstance().ButtonAcceptLowCase)) {
+			showAlertError = false;
+			if (goToLogin) {
+				goToLogin = false;
+				PlayerController.getInstance()._login = false;
+				PlayerController.getInstance()._enanoActual = new Enano();
+				PlayerController.getInstance().SaveGame();
+				Time.timeScale = 1;
+				Application.LoadLevel("SceneLogin");
+			}
+		}
 	}
 }

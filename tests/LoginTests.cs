@@ -72,6 +72,24 @@ public class LoginTests
 	}
 
 	[Fact]
+	public void TheSubscriptionAlertBlocksTheMenuBehindIt()
+	{
+		string prefs = Game.NewPrefs();
+		using (PlataformaServer srv = SecondRun(prefs))
+		{
+			srv.SetSubscribed("lucia", false);
+			Game.Click(Game.Text.ButtonAcceptLowCase);
+			Game.ToScene("SceneMain", 2f);
+			Assert.True(Game.Shows(Game.Text.AlertErrorSuscription));
+			Game.Click("ButtonProfile");
+			Host.RunSeconds(1f);
+			Assert.False(Host.IsDrawn("Lucía García"));
+			Game.Click(Game.Text.ButtonAcceptLowCase);
+			Game.ToScene("SceneLogin");
+		}
+	}
+
+	[Fact]
 	public void ChangePlayerAndPickARememberedOne()
 	{
 		string prefs = Game.NewPrefs();
