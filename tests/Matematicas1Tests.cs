@@ -100,6 +100,20 @@ public class Matematicas1Tests
 		Assert.Empty(Host.Errors);
 	}
 
+	// The free balls drift up and down left of the baskets: left alone, none falls into a basket.
+	[Fact]
+	public void LevelTwoLeftAloneLosesNoHeart()
+	{
+		Game.Play("SceneMatematicas1-v2", 2, 2);
+		Random.seed = 3;
+		Game.StartLevel();
+		Level2ControllerMatematicas1 level = Game.Level<Level2ControllerMatematicas1>();
+		HeartsController hearts = level.GetComponentInChildren<HeartsController>();
+		Assert.Contains(level.markersBall.Take(3), m => m.name == "MarkerBall3");
+		Host.RunSeconds(15f);
+		Assert.Equal(3, hearts.actualLives);
+	}
+
 	[Fact]
 	public void LevelsTwoToFourPlayToTheirEnd()
 	{

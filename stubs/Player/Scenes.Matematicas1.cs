@@ -108,7 +108,8 @@ namespace PlayerHost
 		{
 			GameObject go = Obj(name);
 			float z = bonus ? -8.100098f : 0;
-			GameObject[] balls = { Obj("MarkerBall0", go, -8.5f, 20, z), Obj("MarkerBall1", go, -7, 16, z), Obj("MarkerBall2", go, -5.5f, 21, z), Obj("MarkerBall3", go, -4, 15, z) };
+			// Left of every level's baskets, a ball's width apart: a free ball drifting up and down meets no basket and no other ball.
+			GameObject[] balls = { Obj("MarkerBall0", go, -8.5f, 20, z), Obj("MarkerBall1", go, -7.4f, 16, z), Obj("MarkerBall2", go, -6.3f, 21, z), Obj("MarkerBall3", go, -5.2f, 15, z) };
 			GameObject[] baskets = { Obj("MarkerBasket0", go, -2, 20, z), Obj("MarkerBasket1", go, 0, 20, z), Obj("MarkerBasket2", go, -2, 16, z), Obj("MarkerBasket3", go, 0, 16, z) };
 			GameObject moves = Host.BuildAsset(() => { GameObject m = Obj("moves"); Add<M>(m); return m; });
 			Add<AudioSource>(go, a => a.playOnAwake = false);
