@@ -82,6 +82,8 @@ public class Matematicas2Tests
 		Host.TapObject(Robot(level, false));
 		Assert.True(Host.RunUntil(() => Host.FindAny("GEFinishGame(Clone)") != null, 1f));
 		Assert.Equal("Se acabó el juego", Host.FindAny("GEFinishGame(Clone)").GetComponentInChildren<TextMesh>().text);
+		Assert.True(Game.Shows("CERRAR", 5f));
+		Game.Click("CERRAR");
 		Assert.True(Game.Shows(Game.Text.ButtonRepeat, 5f));
 		Assert.Equal(0, MenuEndController.star);
 		Game.Click(Game.Text.ButtonRepeat);

@@ -73,6 +73,8 @@ public class Matematicas4Tests
 		for (int i = 0; i < 3; i++)
 			Drop(level, PosicionCifra.Unidad, false);
 		Assert.True(level.die);
+		Assert.True(Game.Shows("CERRAR", 3f));
+		Game.Click("CERRAR");
 		Assert.True(Game.Shows(Game.Text.ButtonRepeat, 3f));
 		Assert.Equal(0, MenuEndController.star);
 		Assert.Empty(Host.Errors);

@@ -19,6 +19,12 @@ namespace PlayerHost
 					GameObject puntos = Obj("GUI-Puntos", null, 0, 22);
 					Add<SpriteRenderer>(puntos, s => s.sprite = Host.Sprite("GUI-Puntos", 2, 1));
 					Text("TextoPuntos", puntos);
+					MenuStartController help = GameObject.Find("MenuStart").GetComponent<MenuStartController>();
+					help.messagelevel1 = new[] { "ARRASTRA A LA CESTA DE LA RUEDA LA BOLA CON SU MISMO NÚMERO" };
+					help.messagelevel2 = new[] { "METE CADA BOLA EN LA CESTA DE SU MISMO NÚMERO, AUNQUE NO SE VEA" };
+					help.messagelevel3 = new[] { "PON DOS BOLAS EN LA RUEDA: SU SUMA O SU RESTA DEBE DAR EL NÚMERO DE LA RUEDA" };
+					help.messagelevel4 = new[] { "LLENA LAS CUATRO CESTAS: LA OPERACIÓN DE ARRIBA Y LA DE ABAJO DEBEN DAR LO MISMO" };
+					help.messagelevel5 = new[] { "LEE LA OPERACIÓN DE CADA RUEDA Y PON EN ELLA LAS BOLAS QUE LA COMPLETAN" };
 					MenuSolutionsController solutions = GameObject.Find("MenuSolutions").GetComponent<MenuSolutionsController>();
 					solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
 					solutions.messagelevel1 = "Arrastra a la cesta la bola de su mismo número.";

@@ -33,6 +33,17 @@ namespace PlayerHost
 					Obj("GELeftBlock", null, -5.5f, 2.5f);
 					Obj("GERightBlock", null, 5.5f, 2.5f);
 					Obj("GECenter", null, 0, -3);
+					MenuStartController help = GameObject.Find("MenuStart").GetComponent<MenuStartController>();
+					help.messagelevel1 = new[] { "LANZA LA BOLA A LA CESTA CON EL NÚMERO QUE FALTA: DECENAS Y UNIDADES" };
+					help.messagelevel2 = new[] { "LANZA LA BOLA A LA CESTA CON EL NÚMERO QUE FALTA: CENTENAS, DECENAS Y UNIDADES" };
+					help.messagelevel3 = new[] { "LANZA LA BOLA A LA CESTA CON EL VALOR DE LA CIFRA O EL NÚMERO QUE FALTA" };
+					help.messagelevel4 = new[] { "LANZA LA BOLA A LA CESTA CON EL NÚMERO QUE FALTA: LOS MILLARES" };
+					MenuSolutionsController solutions = GameObject.Find("MenuSolutions").GetComponent<MenuSolutionsController>();
+					solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
+					solutions.messagelevel1 = "Una decena son 10 unidades: 47 son 4 decenas y 7 unidades.";
+					solutions.messagelevel2 = "Una centena son 100 unidades: 365 = 300 + 60 + 5.";
+					solutions.messagelevel3 = "Cada cifra vale según su lugar: en 736 el 3 vale 30.";
+					solutions.messagelevel4 = "Un millar son 1000 unidades: 2345 = 2000 + 300 + 40 + 5.";
 					BonusScene(BonusCenter);
 				});
 

@@ -13,7 +13,20 @@ namespace PlayerHost
 			GameScene("SceneMatematicas4", () => new[] {
 				Host.Prefab("Matematicas4/Level1"), Host.Prefab("Matematicas4/Level2"),
 				Host.Prefab("Matematicas4/Level3"), Host.Prefab("Matematicas4/Level4") },
-				new Vector3(0, 0, -10), new Vector3(100, 0, -10));
+				new Vector3(0, 0, -10), new Vector3(100, 0, -10), () =>
+				{
+					MenuStartController help = GameObject.Find("MenuStart").GetComponent<MenuStartController>();
+					help.messagelevel1 = new[] { "ARRASTRA LAS CIFRAS DEL NÚMERO A SUS HUECOS: DECENAS Y UNIDADES" };
+					help.messagelevel2 = new[] { "LEE EL NÚMERO ESCRITO EN LETRAS Y ARRASTRA SUS CIFRAS A LAS DECENAS Y LAS UNIDADES" };
+					help.messagelevel3 = new[] { "FORMA EL NÚMERO CON LAS DECENAS Y UNIDADES QUE TE DAN" };
+					help.messagelevel4 = new[] { "FORMA EL NÚMERO QUE VA ANTES O DESPUÉS DEL QUE TE DAN" };
+					MenuSolutionsController solutions = GameObject.Find("MenuSolutions").GetComponent<MenuSolutionsController>();
+					solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
+					solutions.messagelevel1 = "La primera cifra va en las decenas y la segunda en las unidades.";
+					solutions.messagelevel2 = "Sesenta y ocho es 68: el 6 en las decenas y el 8 en las unidades.";
+					solutions.messagelevel3 = "3 decenas + 6 unidades = 36: el 3 en decenas y el 6 en unidades.";
+					solutions.messagelevel4 = "Después se suma 1 y antes se resta 1: después del 59 va el 60.";
+				});
 
 			Host.RegisterPrefab("Matematicas4/Chip1", () => Chip("GEChip1", 0.9f));
 			Host.RegisterPrefab("Matematicas4/Chip2", () => Chip("GEChip2", 1.2f));

@@ -20,6 +20,17 @@ namespace PlayerHost
 				{
 					Add<SpriteRenderer>(Obj("cielo_matematicas5", null, 0, 15, 2), s => s.sprite = Host.Sprite("cielo_matematicas5", 10.7f, 8));
 					Add<SpriteRenderer>(Obj("fondo_level", null, 0, 15, 1), s => s.sprite = Host.Sprite("fondo_level", 10.7f, 8));
+					MenuStartController help = GameObject.Find("MenuStart").GetComponent<MenuStartController>();
+					help.messagelevel1 = new[] { "MUEVE LA NAVE Y ATRAPA EL NÚMERO QUE RESUELVE LA SUMA" };
+					help.messagelevel2 = new[] { "MUEVE LA NAVE Y ATRAPA EL NÚMERO QUE RESUELVE LA RESTA" };
+					help.messagelevel3 = new[] { "MUEVE LA NAVE Y ATRAPA EL NÚMERO QUE RESUELVE LA MULTIPLICACIÓN" };
+					help.messagelevel4 = new[] { "MUEVE LA NAVE Y ATRAPA EL NÚMERO QUE RESUELVE LA DIVISIÓN" };
+					MenuSolutionsController solutions = GameObject.Find("MenuSolutions").GetComponent<MenuSolutionsController>();
+					solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
+					solutions.messagelevel1 = "Junta los dos números: 7 + 5 = 12.";
+					solutions.messagelevel2 = "Quita al primer número el segundo: 15 - 7 = 8.";
+					solutions.messagelevel3 = "3 x 4 es sumar tres veces el 4: 4 + 4 + 4 = 12.";
+					solutions.messagelevel4 = "Piensa qué número por el divisor da el primero: 9 x 4 = 36.";
 					BonusScene(BonusCenter);
 				}, true, 4);
 

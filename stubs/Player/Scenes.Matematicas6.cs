@@ -17,6 +17,17 @@ namespace PlayerHost
 				new Vector3(0, 0, -10), new Vector3(100, 0, -10), () =>
 				{
 					Add<SpriteRenderer>(Obj("fondo_level"), s => s.sprite = Host.Sprite("fondo_level", 6, 4));
+					MenuStartController help = GameObject.Find("MenuStart").GetComponent<MenuStartController>();
+					help.messagelevel1 = new[] { "SALTA CON LA NAVE HASTA LA BURBUJA CON EL NÚMERO AL CUADRADO" };
+					help.messagelevel2 = new[] { "SALTA CON LA NAVE HASTA LA BURBUJA CON EL VALOR DE LA POTENCIA" };
+					help.messagelevel3 = new[] { "SALTA CON LA NAVE HASTA LA BURBUJA CON LA POTENCIA QUE DA ESE NÚMERO" };
+					help.messagelevel4 = new[] { "SALTA CON LA NAVE HASTA LA BURBUJA QUE RESPONDE: ELEVADO A 0, A 1 Y POTENCIAS DE 10" };
+					MenuSolutionsController solutions = GameObject.Find("MenuSolutions").GetComponent<MenuSolutionsController>();
+					solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
+					solutions.messagelevel1 = "Al cuadrado es el número por sí mismo: 3 al cuadrado = 3 x 3 = 9.";
+					solutions.messagelevel2 = "2 al cubo es multiplicar 2 tres veces: 2 x 2 x 2 = 8.";
+					solutions.messagelevel3 = "Busca factores iguales: 8 = 2 x 2 x 2, que es 2 elevado a 3.";
+					solutions.messagelevel4 = "Elevado a 1 es la base; elevado a 0, 1; y 10 elevado a 4, 10000.";
 				}, true, 2);
 
 			for (int n = 1; n <= 4; n++)
