@@ -89,6 +89,8 @@ public class Lengua1Tests
 		Assert.True(FlyUntil(() => hearts.actualLives == 0, false));
 		Assert.True(Host.RunUntil(() => GameObject.Find("GEFinishGame(Clone)") != null, 1));
 		Assert.Equal("Se acabó el juego", GameObject.Find("GEFinishGame(Clone)").GetComponentInChildren<TextMesh>().text);
+		Assert.True(Game.Shows("CERRAR", 5f));
+		Game.Click("CERRAR");
 		Assert.True(Game.Shows(Game.Text.ButtonRepeat, 5f));
 		Assert.Empty(Host.Errors);
 	}

@@ -36,6 +36,15 @@ namespace PlayerHost
 					// The edges of the hippos' ground: a fruit that reaches one has left the level.
 					Edge("LimiteIzquierdo", -10, 51, 2, 24); Edge("LimiteDerecho", 10, 51, 2, 24);
 					Edge("LimiteArriba", 0, 59, 24, 2); Edge("LimiteAbajo", 0, 43, 24, 2);
+					MenuStartController start = GameObject.Find("MenuStart").GetComponent<MenuStartController>();
+					start.messagelevel1 = new[] { "CORTA LAS PALABRAS ENTRE SÍLABAS Y LANZA CADA FRUTA AL HIPOPÓTAMO CON SU NÚMERO DE SÍLABAS" };
+					start.messagelevel2 = new[] { "CORTA LAS PALABRAS ENTRE SÍLABAS Y LANZA CADA FRUTA AL HIPOPÓTAMO CON SU NÚMERO DE SÍLABAS: AHORA GIRAN MÁS RÁPIDO" };
+					start.messagelevel3 = new[] { "CORTA PALABRAS DE HASTA CUATRO SÍLABAS Y LANZA CADA FRUTA AL HIPOPÓTAMO CON SU NÚMERO DE SÍLABAS: AHORA HAY CUATRO" };
+					start.messagelevel4 = new[] { "CORTA PALABRAS DE HASTA CUATRO SÍLABAS Y LANZA CADA FRUTA AL HIPOPÓTAMO CON SU NÚMERO DE SÍLABAS: HAY CUATRO Y GIRAN MÁS RÁPIDO" };
+					MenuSolutionsController solutions = GameObject.Find("MenuSolutions").GetComponent<MenuSolutionsController>();
+					solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
+					solutions.messagelevel1 = solutions.messagelevel2 = "Corta entre sílabas: ca-sa tiene 2 y va al hipopótamo del 2; sol, al del 1.";
+					solutions.messagelevel3 = solutions.messagelevel4 = "Cuenta las sílabas: pe-lo-ta va al hipopótamo del 3 y ma-ri-po-sa al del 4.";
 				}, true, 6);
 
 			Host.RegisterPrefab("Lengua2/Level1", () => LevelLengua2("Level1", 1, false, false));

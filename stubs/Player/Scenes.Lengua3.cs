@@ -31,6 +31,16 @@ namespace PlayerHost
 					float[,] muros = { { -7.2f, 0, 1, 12 }, { 7.2f, 0, 1, 12 }, { 0, 5.5f, 16, 1 }, { 0, -5.5f, 16, 1 } };
 					for (int i = 0; i < 4; i++)
 						Add<BoxCollider2D>(Obj("Muro" + i, limites, muros[i, 0], muros[i, 1]), b => { b.size = new Vector2(muros[i, 2], muros[i, 3]); });
+					MenuStartController start = GameObject.Find("MenuStart").GetComponent<MenuStartController>();
+					start.messagelevel1 = new[] { "LLEVA AL CAMPO DE FUERZA LOS ASTEROIDES CON EL SINÓNIMO O EL ANTÓNIMO DE LA PALABRA, COMO PIDE EL CARTEL" };
+					start.messagelevel2 = new[] { "LLEVA AL CAMPO DE FUERZA LOS ASTEROIDES QUE PIDE EL CARTEL: SINÓNIMOS, ANTÓNIMOS O POLISÉMICAS" };
+					start.messagelevel3 = new[] { "LLEVA AL CAMPO DE FUERZA LOS ASTEROIDES QUE PIDE EL CARTEL: SINÓNIMOS, ANTÓNIMOS, POLISÉMICAS O FAMILIA DE PALABRAS" };
+					start.messagelevel4 = new[] { "LLEVA AL CAMPO DE FUERZA LOS ASTEROIDES QUE PIDE EL CARTEL, AHORA ENTRE EL DOBLE DE ASTEROIDES" };
+					MenuSolutionsController solutions = GameObject.Find("MenuSolutions").GetComponent<MenuSolutionsController>();
+					solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
+					solutions.messagelevel1 = "Sinónimo: significa lo mismo (rápido, veloz); antónimo: lo contrario (alto, bajo).";
+					solutions.messagelevel2 = "Sinónimo: lo mismo; antónimo: lo contrario; polisémica: de varios significados, como banco.";
+					solutions.messagelevel3 = solutions.messagelevel4 = "Sinónimo: lo mismo; antónimo: lo contrario; familia: todas las de la misma raíz (pan, panadero, panadería).";
 				});
 
 			Host.RegisterPrefab("Lengua3/Asteroid", () =>

@@ -61,6 +61,17 @@ namespace PlayerHost
 						z.ZMediaGORef = SpriteLengua4("ZMedia", zzz, 0.35f);
 						z.ZGrandeGORef = SpriteLengua4("ZGrande", zzz, 0.5f);
 					});
+					MenuStartController start = GameObject.Find("MenuStart").GetComponent<MenuStartController>();
+					start.messagelevel1 = new[] { "LEE EL TEXTO Y MOJA CON LA MANGUERA LA RESPUESTA CORRECTA A LA PREGUNTA" };
+					start.messagelevel2 = new[] { "MOJA CON LA MANGUERA LAS PALABRAS DEL TEXTO QUE SE PIDEN: SUSTANTIVOS O ADJETIVOS" };
+					start.messagelevel3 = new[] { "MOJA CON LA MANGUERA LAS PALABRAS DEL TEXTO QUE SE PIDEN: AGUDAS, LLANAS O ESDRÚJULAS" };
+					start.messagelevel4 = new[] { "MOJA CON LA MANGUERA LAS PALABRAS DEL TEXTO QUE LLEVAN TILDE" };
+					MenuSolutionsController solutions = GameObject.Find("MenuSolutions").GetComponent<MenuSolutionsController>();
+					solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
+					solutions.messagelevel1 = "La respuesta está en el texto: léelo otra vez y busca lo que pregunta.";
+					solutions.messagelevel2 = "Los sustantivos nombran cosas (gato, sofá) y los adjetivos dicen cómo son (negro).";
+					solutions.messagelevel3 = "Aguda: fuerte la última sílaba (salón); llana: la penúltima (gato); esdrújula: la antepenúltima (pájaro).";
+					solutions.messagelevel4 = "Solo cuentan las palabras con tilde, como sofá, árbol o música.";
 				});
 
 			for (int n = 1; n <= 11; n++)

@@ -38,6 +38,15 @@ namespace PlayerHost
 
 					string[] kinds = { "ARTÍCULO", "SUSTANTIVO", "ADJETIVO", "VERBO" };
 					for (int i = 0; i < kinds.Length; i++) DoorLengua5(i, kinds[i], -4.5f + 3 * i);
+					MenuStartController start = GameObject.Find("MenuStart").GetComponent<MenuStartController>();
+					start.messagelevel1 = new[] { "TOCA LA PALABRA BIEN ESCRITA Y DIBUJA SU CAMINO HASTA LA PUERTA DE SU CLASE" };
+					start.messagelevel2 = new[] { "CORTA LA FRASE EN PALABRAS Y DIBUJA EL CAMINO DE CADA UNA HASTA LA PUERTA DE SU CLASE" };
+					start.messagelevel3 = new[] { "TOCA LA PALABRA BIEN ESCRITA Y LLÉVALA A LA PUERTA DE SU CLASE: AHORA VIENEN DOS ABEJAS" };
+					start.messagelevel4 = new[] { "CORTA LA FRASE EN PALABRAS Y LLEVA CADA UNA A LA PUERTA DE SU CLASE: AHORA VIENEN DOS ABEJAS" };
+					MenuSolutionsController solutions = GameObject.Find("MenuSolutions").GetComponent<MenuSolutionsController>();
+					solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
+					solutions.messagelevel1 = solutions.messagelevel3 = "Elige la palabra sin faltas (CABALLO, no CAVALLO) y llévala a la puerta de su clase.";
+					solutions.messagelevel2 = solutions.messagelevel4 = "Corta entre palabras: EL es artículo, GATO sustantivo y DUERME verbo; cada una a su puerta.";
 					BonusScene(BonusCenter);
 				});
 

@@ -21,6 +21,15 @@ namespace PlayerHost
 					Add<SpriteRenderer>(Obj("fondo_level"), s => { s.sprite = Host.Sprite("FondoLengua6", 14, 10); s.sortingOrder = -10; });
 					Add<SpriteRenderer>(Obj("fondo_level2"), s => s.sortingOrder = -9);
 					Add<SpriteRenderer>(Obj("fondo_level2_Top"), s => s.sortingOrder = 20);
+					MenuStartController start = GameObject.Find("MenuStart").GetComponent<MenuStartController>();
+					start.messagelevel1 = new[] { "ATRAPA CON LA LENGUA DE BULGO LOS VERBOS QUE PIENSA: REGULARES, IRREGULARES, SU CONJUGACIÓN, SINGULAR O PLURAL" };
+					start.messagelevel2 = new[] { "ATRAPA CON LA LENGUA DE BULGO LO QUE PIENSA: RAÍZ, DESINENCIAS, PERSONA, INFINITIVO, GERUNDIO O PARTICIPIO" };
+					start.messagelevel3 = start.messagelevel4 = new[] { "ATRAPA CON LA LENGUA DE BULGO LOS VERBOS QUE PIENSA: SIMPLES, COMPUESTOS, SU TIEMPO O SU MODO" };
+					MenuSolutionsController solutions = GameObject.Find("MenuSolutions").GetComponent<MenuSolutionsController>();
+					solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
+					solutions.messagelevel1 = "Mira la nube de Bulgo: -ar es 1ª conjugación, -er 2ª, -ir 3ª; voy es irregular y cantamos, plural.";
+					solutions.messagelevel2 = "Raíz: cant-; desinencia: -amos; canto es 1ª persona; cantar, infinitivo; cantando, gerundio; cantado, participio.";
+					solutions.messagelevel3 = solutions.messagelevel4 = "Simple: canto; compuesto: he cantado; canté es pasado, cantaré futuro y cantes subjuntivo.";
 				});
 
 			Host.RegisterPrefab("Lengua6/Bulgo", () =>
