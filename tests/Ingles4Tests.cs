@@ -120,6 +120,8 @@ public class Ingles4Tests
 		Assert.True(level.timeLeft > 0);
 		Assert.Equal(0, level.exerciseNow);
 		Assert.Empty(Host.Objects.FindAll(o => o.GetComponent<ChikenControllerIngles4>() != null));
+		Assert.True(Game.Shows("CERRAR", 10f));
+		Game.Click("CERRAR");
 		Assert.True(Game.Shows(Game.Text.ButtonRepeat, 10f));
 		Assert.Empty(Host.Errors);
 	}

@@ -24,6 +24,13 @@ namespace PlayerHost
 				{
 					Add<SpriteRenderer>(Obj("fondo_level", null, 0, 0, 6), s => s.sprite = Host.Sprite("fondo_level", 13.4f, 10));
 					BonusScene(BonusCenter);
+					MenuStartController help = GameObject.Find("MenuStart").GetComponent<MenuStartController>();
+					help.messagelevel1 = new[] { "TOCA EL HUEVO DE LA PALABRA QUE FALTA Y DISPÁRALO CON LA GALLINA AL OVNI ANTES DE QUE SE LLEVE LAS GALLINAS" };
+					help.messagelevel2 = help.messagelevel3 = new[] { "DISPARA AL OVNI EL HUEVO DE LA PALABRA QUE FALTA: AHORA VA MÁS RÁPIDO" };
+					help.messagelevel4 = new[] { "DISPARA AL OVNI EL HUEVO DE LA PALABRA QUE FALTA: AHORA VA MUY RÁPIDO" };
+					MenuSolutionsController solutions = GameObject.Find("MenuSolutions").GetComponent<MenuSolutionsController>();
+					solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
+					solutions.messagelevel1 = solutions.messagelevel2 = solutions.messagelevel3 = solutions.messagelevel4 = "La frase está en pasado: I was, they were, she went, we saw.";
 					// The spoken sentences (one a question of JugadasLevelIngles4) and answer words.
 					Add<AudiosInglesController>(GameObject.FindWithTag("MainCamera"), a =>
 					{

@@ -22,6 +22,15 @@ namespace PlayerHost
 					Add<SpriteRenderer>(pregunta, s => s.sprite = Host.Sprite("TextoPreguntaIngles5", 8, 0.8f));
 					Text("questiontext", pregunta, 0, -0.4f);
 					BonusScene(BonusCenter);
+					MenuStartController help = GameObject.Find("MenuStart").GetComponent<MenuStartController>();
+					help.messagelevel1 = new[] { "LLEVA AL ROBOT HASTA EL EDIFICIO QUE TE DICEN Y CONFIRMA CUANDO LO TENGA DELANTE" };
+					help.messagelevel2 = new[] { "SIGUE LAS INDICACIONES CON EL ROBOT Y CONFIRMA EL EDIFICIO AL QUE LLEGAS" };
+					help.messagelevel3 = new[] { "LLEVA AL ROBOT HASTA EL EDIFICIO QUE TE DICEN EN UNA CIUDAD MÁS GRANDE" };
+					help.messagelevel4 = new[] { "SIGUE LAS INDICACIONES CON EL ROBOT EN UNA CIUDAD MÁS GRANDE" };
+					MenuSolutionsController solutions = GameObject.Find("MenuSolutions").GetComponent<MenuSolutionsController>();
+					solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
+					solutions.messagelevel1 = solutions.messagelevel3 = "El robot debe tener delante el edificio que te dicen: su nombre sale en la flecha.";
+					solutions.messagelevel2 = solutions.messagelevel4 = "Haz las órdenes en su orden y gira hacia el edificio: left es izquierda, right derecha.";
 					// The instructions of JugadasLevelIngles5 (by their id) and, said when the robot gets there, the buildings.
 					Add<AudiosInglesController>(GameObject.FindWithTag("MainCamera"), a =>
 					{

@@ -27,6 +27,16 @@ namespace PlayerHost
 				{
 					Add<SpriteRenderer>(Obj("fondo_level", null, 0, 0, 6), s => s.sprite = Host.Sprite("fondo_level", 13.4f, 10));
 					BonusScene(BonusCenter);
+					MenuStartController help = GameObject.Find("MenuStart").GetComponent<MenuStartController>();
+					help.messagelevel1 = new[] { "TOCA LA PANTALLA PARA GUIAR A LA SERPIENTE Y CÓMETE EN ORDEN LAS DOS PALABRAS QUE FALTAN EN LA FRASE" };
+					help.messagelevel2 = help.messagelevel3 = new[] { "CÓMETE EN ORDEN LAS TRES PALABRAS QUE FALTAN SIN CHOCAR CON LOS MUROS NI CON TU COLA" };
+					help.messagelevel4 = new[] { "CÓMETE EN ORDEN LAS CUATRO PALABRAS QUE FALTAN SIN CHOCAR CON LOS MUROS NI CON TU COLA" };
+					MenuSolutionsController solutions = GameObject.Find("MenuSolutions").GetComponent<MenuSolutionsController>();
+					solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
+					solutions.messagelevel1 = "Come las palabras en el orden de los huecos: The Sun is a big star.";
+					solutions.messagelevel2 = "Come las palabras en el orden de los huecos: Saturn has big rings.";
+					solutions.messagelevel3 = "Come las palabras en el orden de los huecos: Venus is the hottest planet.";
+					solutions.messagelevel4 = "Come las palabras en el orden de los huecos: Our rocket flies faster than a plane.";
 					// The spoken sentences, one a sentence of JugadasLevelIngles6 (its id).
 					Add<AudiosInglesController>(GameObject.FindWithTag("MainCamera"), a =>
 					{
