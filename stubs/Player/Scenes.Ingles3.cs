@@ -29,10 +29,10 @@ namespace PlayerHost
 					help.messagelevel4 = new[] { "CORTA EN ORDEN LAS PALABRAS DE CADA FRASE: AFIRMATIVA, NEGATIVA O PREGUNTA" };
 					MenuSolutionsController solutions = GameObject.Find("MenuSolutions").GetComponent<MenuSolutionsController>();
 					solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
-					solutions.messagelevel1 = "Corta las palabras en el orden de la frase de arriba: She is eating an apple.";
-					solutions.messagelevel2 = "Corta las palabras en el orden de la frase de arriba: It isn't snowing.";
-					solutions.messagelevel3 = "Corta las palabras en el orden de la pregunta de arriba: Is it raining?";
-					solutions.messagelevel4 = "Corta las palabras en el orden de la frase de arriba: My mother is making a cake.";
+					solutions.messagelevel1 = "Corta en el orden de la frase: She is eating an apple.";
+					solutions.messagelevel2 = "Corta en el orden de la frase: It isn't snowing.";
+					solutions.messagelevel3 = "Corta en el orden de la pregunta: Is it raining?";
+					solutions.messagelevel4 = "Corta en el orden de la frase: My mother is making a cake.";
 					// The food is thrown up from just below the bottom corners of the screen.
 					Obj("LeftMarker", null, -5.5f, -5.2f, 4);
 					Obj("RightMarker", null, 5.5f, -5.2f, 4);

@@ -29,8 +29,8 @@ namespace PlayerHost
 					help.messagelevel4 = new[] { "SIGUE LAS INDICACIONES CON EL ROBOT EN UNA CIUDAD MÁS GRANDE" };
 					MenuSolutionsController solutions = GameObject.Find("MenuSolutions").GetComponent<MenuSolutionsController>();
 					solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
-					solutions.messagelevel1 = solutions.messagelevel3 = "El robot debe tener delante el edificio que te dicen: su nombre sale en la flecha.";
-					solutions.messagelevel2 = solutions.messagelevel4 = "Haz las órdenes en su orden y gira hacia el edificio: left es izquierda, right derecha.";
+					solutions.messagelevel1 = solutions.messagelevel3 = "El robot debe tener delante el edificio que te dicen.";
+					solutions.messagelevel2 = solutions.messagelevel4 = "Haz las órdenes en orden: left es izquierda y right, derecha.";
 					// The instructions of JugadasLevelIngles5 (by their id) and, said when the robot gets there, the buildings.
 					Add<AudiosInglesController>(GameObject.FindWithTag("MainCamera"), a =>
 					{

@@ -33,10 +33,10 @@ namespace PlayerHost
 					help.messagelevel4 = new[] { "CÓMETE EN ORDEN LAS CUATRO PALABRAS QUE FALTAN SIN CHOCAR CON LOS MUROS NI CON TU COLA" };
 					MenuSolutionsController solutions = GameObject.Find("MenuSolutions").GetComponent<MenuSolutionsController>();
 					solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
-					solutions.messagelevel1 = "Come las palabras en el orden de los huecos: The Sun is a big star.";
-					solutions.messagelevel2 = "Come las palabras en el orden de los huecos: Saturn has big rings.";
-					solutions.messagelevel3 = "Come las palabras en el orden de los huecos: Venus is the hottest planet.";
-					solutions.messagelevel4 = "Come las palabras en el orden de los huecos: Our rocket flies faster than a plane.";
+					solutions.messagelevel1 = "Come las palabras en orden: The Sun is a big star.";
+					solutions.messagelevel2 = "Come las palabras en orden: Saturn has big rings.";
+					solutions.messagelevel3 = "Come las palabras en orden: Venus is the hottest planet.";
+					solutions.messagelevel4 = "Come las palabras en orden: Our rocket flies faster than a plane.";
 					// The spoken sentences, one a sentence of JugadasLevelIngles6 (its id).
 					Add<AudiosInglesController>(GameObject.FindWithTag("MainCamera"), a =>
 					{

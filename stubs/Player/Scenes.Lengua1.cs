@@ -35,9 +35,9 @@ namespace PlayerHost
 					MenuSolutionsController solutions = GameObject.Find("MenuSolutions").GetComponent<MenuSolutionsController>();
 					solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
 					solutions.messagelevel1 = "La burbuja buena lleva la misma letra que ves abajo.";
-					solutions.messagelevel2 = "Atrapa las letras en el orden de la sílaba: C y luego A forman CA.";
+					solutions.messagelevel2 = "Las letras en orden: C y luego A forman CA.";
 					solutions.messagelevel3 = "La pista dice la palabra: para SAPO ya tienes SA y falta PO.";
-					solutions.messagelevel4 = "Atrapa las sílabas en el orden de la palabra: PA, TA, TA forman PATATA.";
+					solutions.messagelevel4 = "Las sílabas en orden: PA, TA, TA forman PATATA.";
 				});
 
 			Host.RegisterPrefab("Lengua1/Player", () =>

@@ -43,8 +43,8 @@ namespace PlayerHost
 					start.messagelevel4 = new[] { "CORTA PALABRAS DE HASTA CUATRO SÍLABAS Y LANZA CADA FRUTA AL HIPOPÓTAMO CON SU NÚMERO DE SÍLABAS: HAY CUATRO Y GIRAN MÁS RÁPIDO" };
 					MenuSolutionsController solutions = GameObject.Find("MenuSolutions").GetComponent<MenuSolutionsController>();
 					solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
-					solutions.messagelevel1 = solutions.messagelevel2 = "Corta entre sílabas: ca-sa tiene 2 y va al hipopótamo del 2; sol, al del 1.";
-					solutions.messagelevel3 = solutions.messagelevel4 = "Cuenta las sílabas: pe-lo-ta va al hipopótamo del 3 y ma-ri-po-sa al del 4.";
+					solutions.messagelevel1 = solutions.messagelevel2 = "Ca-sa tiene 2 sílabas y va al hipopótamo del 2; sol, al del 1.";
+					solutions.messagelevel3 = solutions.messagelevel4 = "Cuenta las sílabas: ma-ri-po-sa tiene 4 y va al hipopótamo del 4.";
 				}, true, 6);
 
 			Host.RegisterPrefab("Lengua2/Level1", () => LevelLengua2("Level1", 1, false, false));

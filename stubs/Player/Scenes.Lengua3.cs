@@ -38,9 +38,9 @@ namespace PlayerHost
 					start.messagelevel4 = new[] { "LLEVA AL CAMPO DE FUERZA LOS ASTEROIDES QUE PIDE EL CARTEL, AHORA ENTRE EL DOBLE DE ASTEROIDES" };
 					MenuSolutionsController solutions = GameObject.Find("MenuSolutions").GetComponent<MenuSolutionsController>();
 					solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
-					solutions.messagelevel1 = "Sinónimo: significa lo mismo (rápido, veloz); antónimo: lo contrario (alto, bajo).";
-					solutions.messagelevel2 = "Sinónimo: lo mismo; antónimo: lo contrario; polisémica: de varios significados, como banco.";
-					solutions.messagelevel3 = solutions.messagelevel4 = "Sinónimo: lo mismo; antónimo: lo contrario; familia: todas las de la misma raíz (pan, panadero, panadería).";
+					solutions.messagelevel1 = "Sinónimo: significa lo mismo; antónimo: lo contrario.";
+					solutions.messagelevel2 = "Polisémica: una palabra de varios significados, como banco.";
+					solutions.messagelevel3 = solutions.messagelevel4 = "Familia: palabras de la misma raíz, como pan, panadero, panadería.";
 				});
 
 			Host.RegisterPrefab("Lengua3/Asteroid", () =>

@@ -68,9 +68,9 @@ namespace PlayerHost
 					start.messagelevel4 = new[] { "MOJA CON LA MANGUERA LAS PALABRAS DEL TEXTO QUE LLEVAN TILDE" };
 					MenuSolutionsController solutions = GameObject.Find("MenuSolutions").GetComponent<MenuSolutionsController>();
 					solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
-					solutions.messagelevel1 = "La respuesta está en el texto: léelo otra vez y busca lo que pregunta.";
-					solutions.messagelevel2 = "Los sustantivos nombran cosas (gato, sofá) y los adjetivos dicen cómo son (negro).";
-					solutions.messagelevel3 = "Aguda: fuerte la última sílaba (salón); llana: la penúltima (gato); esdrújula: la antepenúltima (pájaro).";
+					solutions.messagelevel1 = "La respuesta está en el texto: léelo otra vez.";
+					solutions.messagelevel2 = "El sustantivo nombra (gato); el adjetivo dice cómo es (negro).";
+					solutions.messagelevel3 = "Sílaba fuerte: salón es aguda, gato llana y pájaro esdrújula.";
 					solutions.messagelevel4 = "Solo cuentan las palabras con tilde, como sofá, árbol o música.";
 				});
 

@@ -45,8 +45,8 @@ namespace PlayerHost
 					start.messagelevel4 = new[] { "CORTA LA FRASE EN PALABRAS Y LLEVA CADA UNA A LA PUERTA DE SU CLASE: AHORA VIENEN DOS ABEJAS" };
 					MenuSolutionsController solutions = GameObject.Find("MenuSolutions").GetComponent<MenuSolutionsController>();
 					solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
-					solutions.messagelevel1 = solutions.messagelevel3 = "Elige la palabra sin faltas (CABALLO, no CAVALLO) y llévala a la puerta de su clase.";
-					solutions.messagelevel2 = solutions.messagelevel4 = "Corta entre palabras: EL es artículo, GATO sustantivo y DUERME verbo; cada una a su puerta.";
+					solutions.messagelevel1 = solutions.messagelevel3 = "Elige la palabra sin faltas: CABALLO, no CAVALLO.";
+					solutions.messagelevel2 = solutions.messagelevel4 = "Corta entre palabras: EL es artículo, GATO sustantivo, DUERME verbo.";
 					BonusScene(BonusCenter);
 				});
 

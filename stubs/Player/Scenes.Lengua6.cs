@@ -27,9 +27,9 @@ namespace PlayerHost
 					start.messagelevel3 = start.messagelevel4 = new[] { "ATRAPA CON LA LENGUA DE BULGO LOS VERBOS QUE PIENSA: SIMPLES, COMPUESTOS, SU TIEMPO O SU MODO" };
 					MenuSolutionsController solutions = GameObject.Find("MenuSolutions").GetComponent<MenuSolutionsController>();
 					solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
-					solutions.messagelevel1 = "Mira la nube de Bulgo: -ar es 1ª conjugación, -er 2ª, -ir 3ª; voy es irregular y cantamos, plural.";
-					solutions.messagelevel2 = "Raíz: cant-; desinencia: -amos; canto es 1ª persona; cantar, infinitivo; cantando, gerundio; cantado, participio.";
-					solutions.messagelevel3 = solutions.messagelevel4 = "Simple: canto; compuesto: he cantado; canté es pasado, cantaré futuro y cantes subjuntivo.";
+					solutions.messagelevel1 = "-ar es 1ª conjugación, -er 2ª y -ir 3ª; voy es irregular.";
+					solutions.messagelevel2 = "Cantar es infinitivo, cantando gerundio y cantado participio.";
+					solutions.messagelevel3 = solutions.messagelevel4 = "Canto es simple y he cantado compuesto; canté es pasado.";
 				});
 
 			Host.RegisterPrefab("Lengua6/Bulgo", () =>

@@ -62,7 +62,7 @@ namespace PlayerHost
 			solutions.showSolutionsLevel1 = solutions.showSolutionsLevel2 = solutions.showSolutionsLevel3 = solutions.showSolutionsLevel4 = true;
 			solutions.messagelevel1 = "La aguja corta da la hora; la larga en el 6 es y media.";
 			solutions.messagelevel2 = "Larga en el 3: y cuarto; en el 6: y media; en el 9: menos cuarto.";
-			solutions.messagelevel3 = "La tarde y la noche suman 12: las 5 de la tarde son las 17:00.";
+			solutions.messagelevel3 = "Por la tarde y la noche se suma 12: las 5 de la tarde son las 17:00.";
 			solutions.messagelevel4 = "Cada número son 5 minutos; el cielo dice mañana, tarde o noche.";
 			Add<SpriteRenderer>(Obj("BackgroundLevel", null, 0, 0, 5), s => s.sprite = Host.Sprite("FondoMatematicas2", 20, 10));
 			Add<ControladorFondo>(Obj("PreparaFondo"), c =>
