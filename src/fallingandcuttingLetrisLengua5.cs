@@ -433,8 +433,8 @@ public class fallingandcuttingLetrisLengua5 : MonoBehaviour {
 			// A higher index draws above a lower one, so later cubes overlap earlier ones.
 			cubes[i].GetComponent<SpriteRenderer>().sortingOrder =50 + i;
 		}
-		// In touch mode the words start touchable, their letters shown; in cut mode the letters hide.
-		if (touchletris) ShowText (string.Empty); else HideText ();
+		// The letters are shown, in touch mode with the words touchable; in cut mode the uncut chain is all group 0.
+		ShowText (string.Empty);
 		PlaceToStartPosition ();
 	}
 	/// <summary>

@@ -77,11 +77,12 @@ public class Lengua5Tests
 		Host.PointerUp();
 	}
 
-	// Cut mode: once the sentence shows whole, cuts the rope after each word but the last (in the order
-	// given), then sends each word to its door, or the first one to the door given.
+	// Cut mode: once the sentence shows whole, its letters shown, cuts the rope after each word but the
+	// last (in the order given), then sends each word to its door, or the first one to the door given.
 	static void Cut(int[] order = null, int firstDoor = -1)
 	{
 		Assert.True(Wait(() => Level.startGame && GameObject.Find("cube[0]") != null && GameObject.Find("cube[0]").transform.position.x > -5.5f));
+		Assert.All(Object.FindObjectsOfType<TextMesh>().Where(t => t.name == "answertext"), t => Assert.Equal(1f, t.color.a));
 		JugadaRespuestasLengua5 move = Move;
 		foreach (int w in order ?? new[] { 0, 1 })
 		{
