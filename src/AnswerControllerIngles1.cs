@@ -74,7 +74,8 @@ public class AnswerControllerIngles1 : MonoBehaviour {
     {
         // Idle starts 0.75 s after opening begins, about 1.35 s after Abrir.
         yield return new WaitForSeconds(0.75f);
-        animation.Play("GloboIdle");
+        if (isAbierto)
+            animation.Play("GloboIdle");
     }
 
    
