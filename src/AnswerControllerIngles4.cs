@@ -23,6 +23,7 @@ public class AnswerControllerIngles4 : MonoBehaviour
 
     public void Desactivar(bool Instant = false)
     {
+        StopAllCoroutines();
         LeanTween.cancel(gameObject);
         // A random extra of up to half a second staggers the answers so they do not all vanish
         // together.
