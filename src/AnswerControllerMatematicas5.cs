@@ -71,6 +71,7 @@ public class AnswerControllerMatematicas5 : MonoBehaviour {
 	IEnumerator WaitForReStart(float sec){
 		yield return new WaitForSeconds(sec);
 		downEarth = false;
+		intoship = false;
 		transform.localScale = scale;
 		gameObject.transform.position = GELevel.GetComponent<LevelControllerMatematicas5>().GetPosition();
 	}

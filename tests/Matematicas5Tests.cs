@@ -149,6 +149,16 @@ public class Matematicas5Tests
 		Assert.Equal(x, Ship.transform.position.x);
 		Host.RunSeconds(0.3f);
 		Assert.NotEqual(x, Ship.transform.position.x);
+		// A caught number falls again later, and caught again it counts again.
+		GameObject drop = null;
+		Assert.True(Host.RunUntil(() => (drop = Host.FindAll("GEAnswerMatematicas5(Clone)").FirstOrDefault(o => Wrong(o) && !o.rigidbody2D.isKinematic)) != null, 30));
+		for (int i = 0; i < 2; i++)
+		{
+			Assert.True(Host.RunUntil(() => !drop.rigidbody2D.isKinematic, 60));
+			int lives = Lives;
+			drop.transform.position = GameObject.Find("GEShipHead").transform.position;
+			Assert.True(Host.RunUntil(() => Lives == lives - 1, 1));
+		}
 		Assert.Empty(Host.Errors);
 	}
 
