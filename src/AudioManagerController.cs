@@ -9,10 +9,12 @@ public class ToggleSound:SoundFX{
 
 	public AudioSource audioSource;
 	/// <summary>
-	/// Owner used as the LeanTween target; cancelling it also cancels every other tween on that
-	/// object, including music fades.
+	/// Owner used as the LeanTween target; only this toggle's own fade is cancelled on it, so the
+	/// music fades and the other toggles on that object go on.
 	/// </summary>
 	public GameObject gameObject;
+
+	private int tweenId = -1;	//Id del ultimo fundido del toggle
 
 
 	/// <summary>
@@ -20,12 +22,12 @@ public class ToggleSound:SoundFX{
 	/// </summary>
 	public void PlayToggle(){	
 		// Cancelling first stops a pending fade-out from pausing the sound just after it restarts.
-		LeanTween.cancel (gameObject);
+		LeanTween.cancel (gameObject, tweenId);
 
 		audioSource.Play ();
 		
 		// Fades up from the current volume to the configured volume in 0.2 s.
-		LeanTween.value (gameObject, SubiendoVolumenHandler, audioSource.volume, volumen, 0.2f);
+		tweenId = LeanTween.value (gameObject, SubiendoVolumenHandler, audioSource.volume, volumen, 0.2f).id;
 		
 	}
 
@@ -37,9 +39,9 @@ public class ToggleSound:SoundFX{
 	/// metodo que stopeará el sonido de forma progresiva y lenta, llamar de forma manual.
 	/// </summary>
 	public void StopToggle(){
-		LeanTween.cancel (gameObject);
+		LeanTween.cancel (gameObject, tweenId);
 		
-		LeanTween.value (gameObject, BajandoVolumenHandler, audioSource.volume, 0f, 0.2f);
+		tweenId = LeanTween.value (gameObject, BajandoVolumenHandler, audioSource.volume, 0f, 0.2f).id;
 		
 		
 	}
@@ -82,6 +84,13 @@ public class AudioManager : MonoBehaviour {
 
 	private Dictionary<string, ToggleSound> ListaToggles;
 
+	private int musicaTweenId = -1;	//Id del ultimo fundido de la musica
+
+	private void CancelarTweenMusica(){
+		if (musicaTweenId >= 0)
+			LeanTween.cancel (gameObject, musicaTweenId);
+	}
+
 	void Start () {
 		ListaEfectos = new Dictionary<string, SoundFX> ();
 		ListaToggles = new Dictionary<string, ToggleSound> ();
@@ -123,11 +132,11 @@ public class AudioManager : MonoBehaviour {
     /// Hay que llamar siempre a éste método para pausar con transiciones..
 	/// </summary>
 	public void PauseMusica(){
-		// Any earlier fade on this object is cancelled so two fades do not write the volume at
+		// Any earlier music fade is cancelled so two fades do not write the volume at
 		// once.
-		LeanTween.cancel (gameObject);
+		CancelarTweenMusica ();
 
-		LeanTween.value (gameObject, BajandoVolumenMusicaHandler, MusicSource.volume, 0f, 0.5f);
+		musicaTweenId = LeanTween.value (gameObject, BajandoVolumenMusicaHandler, MusicSource.volume, 0f, 0.5f).id;
 
 	} 
 	
@@ -148,11 +157,11 @@ public class AudioManager : MonoBehaviour {
 
 		if (SystemConfig.getInstance ().MusicaActiva) {
 
-			LeanTween.cancel (gameObject);
+			CancelarTweenMusica ();
 			MusicSource.Play ();
 			// Fades from the current volume, which may already be 0 after a pause, back up to the
 			// base volume.
-			LeanTween.value (gameObject, SubiendoVolumenMusicaHandler, MusicSource.volume, MusicVolumenBasico, .3f);
+			musicaTweenId = LeanTween.value (gameObject, SubiendoVolumenMusicaHandler, MusicSource.volume, MusicVolumenBasico, .3f).id;
 		}
 		
 	}
@@ -181,9 +190,9 @@ public class AudioManager : MonoBehaviour {
 	/// </summary>
 	/// <param name="Seconds">Seconds.</param>
 	public void FadeOutMusica(float Seconds){
-		LeanTween.cancel (gameObject);
+		CancelarTweenMusica ();
 
-		LeanTween.value (gameObject, BajandoVolumenMusicaHandler, MusicSource.volume, 0f, Seconds);
+		musicaTweenId = LeanTween.value (gameObject, BajandoVolumenMusicaHandler, MusicSource.volume, 0f, Seconds).id;
 
 	}
 	

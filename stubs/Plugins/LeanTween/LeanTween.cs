@@ -53,6 +53,10 @@ public class LeanTween
 	{
 		foreach (LTDescr d in Tweens) if (!d.dead && d.ltRect == null && ReferenceEquals(d.target, gameObject)) d.dead = true;
 	}
+	public static void cancel(GameObject gameObject, int uniqueId)
+	{
+		foreach (LTDescr d in Tweens) if (d.id == uniqueId && ReferenceEquals(d.target, gameObject)) d.dead = true;
+	}
 	public static bool isTweening(GameObject gameObject)
 	{
 		foreach (LTDescr d in Tweens) if (!d.dead && d.ltRect == null && ReferenceEquals(d.target, gameObject) && gameObject != null) return true;
