@@ -578,6 +578,9 @@ public class BonusIngles2 : MonoBehaviour {
     /// </summary>
     void NextMoving()
     {
+        for (int i = 0; i < GETextAnswerResult.Length; i ++) {
+            Destroy(GETextAnswerResult[i]);
+        }
         actualJugadaRespuestas.RemoveAt(move);
         move = UnityEngine.Random.Range(0, actualJugadaRespuestas.Count);
         SetAnswerResult();
