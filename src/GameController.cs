@@ -126,10 +126,9 @@ public class GameController : MonoBehaviour
 
 		public void initializeGame ()
 		{
-				// A level already built only resets the state fields; its object is not destroyed
-				// here.
+				// A level already built is destroyed before the new copy is made.
 				if (level != null)
-						ExitGame ();
+						Destroy (level);
 			
 				level = (GameObject)Instantiate (levels [_levelActive], new Vector3 (0, 0, 0), Quaternion.identity);
 				level.name = "Level";
