@@ -37,7 +37,7 @@ public class JugadaRespuestasBonusIngles2
             // when the line is read back.
             resultado += respuesta.ToString() + "-";
         }
-        resultado += pregunta + "-" + indicerespuestacorrecta;
+        resultado += pregunta + "-" + string.Join(",", indicerespuestacorrecta.ConvertAll(i => i.ToString()).ToArray());
 
         return resultado;
 
