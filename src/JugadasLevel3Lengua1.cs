@@ -47,7 +47,7 @@ public class JugadasLevel3Lengua1 : MonoBehaviour {
 		moves.Add(new Jugada3Lengua1(28, new string[] { "SE", "ÑAL", "TEL", "PI" }, "SEÑAL", "Marca que se hace para reconocer algo.", false));
 		// From here on the two distractor syllables change from row to row.
 		moves.Add(new Jugada3Lengua1(29, new string[] { "NU", "BE", "VE", "MO" }, "NUBE", "Masa blanca que provoca la lluvia.", false));
-		moves.Add(new Jugada3Lengua1(30, new string[] { "LLU", "VIA", "TE", "YA" }, "LLUVIA", "Masa blanca que provoca la lluvia.", false));
+		moves.Add(new Jugada3Lengua1(30, new string[] { "LLU", "VIA", "TE", "YA" }, "LLUVIA", "Agua que cae de las nubes.", false));
 		moves.Add(new Jugada3Lengua1(31, new string[] { "PE", "RRO", "SE", "NO" }, "PERRO", "Animal de compañía.", false));
 		moves.Add(new Jugada3Lengua1(32, new string[] { "NIE", "VE", "TI", "NA" }, "NIEVE", "Agua helada que cae de las nubes.", false));
 		moves.Add(new Jugada3Lengua1(33, new string[] { "ME", "SA", "SE", "NO" }, "MESA", "Mueble para comer o apoyar cosas.", false));
