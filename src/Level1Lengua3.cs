@@ -281,10 +281,24 @@ public class Level1Lengua3 : LevelController {
 						}
 					}
 					if (!ans_in_comets) {
-						GameObject delete_comet = GameObject.Find (Comets [k].Asteroid.name);
-						Destroy (delete_comet);
-						Comets.RemoveAt (k);
-						j--;
+						int d = -1;
+						for (int l = 0; l < Comets.Count && d < 0; l++) {
+							bool is_answer = false;
+							for (int m = 0; m < actualJugadaRespuestas [i].indicerespuestacorrecta.Count; m++) {
+								if (Comets [l].AsteroidNumber == actualJugadaRespuestas [i].indicerespuestacorrecta [m]) {
+									is_answer = true;
+								}
+							}
+							if (!is_answer) {
+								d = l;
+							}
+						}
+						if (d >= 0) {
+							GameObject delete_comet = GameObject.Find (Comets [d].Asteroid.name);
+							Destroy (delete_comet);
+							Comets.RemoveAt (d);
+							j--;
+						}
 					}
 				}
 			}
