@@ -218,10 +218,10 @@ public class LevelController : MonoBehaviour {
 			}
 			else if(this.failsExercise == 0)
 			{
-				// The points grow with the time taken, so at timeAnswerMin the full base is
-				// reached. Example: base 15, 2.25 s taken against 4.5 s gives 7 points before the
-				// multiplier; the int cast truncates.
-				this.score = this.score + ( ((int)(this.scoreAnswerBase*this.timeToHitExercise/this.timeAnswerMin))*scalefactorBonus);
+				// The points shrink with the time taken, from the full base for an instant answer
+				// down to the minimum score at timeAnswerMin. Example: base 15, minimum 2, 2.25 s
+				// taken against 4.5 s gives 8 points before the multiplier; the int cast truncates.
+				this.score = this.score + ( ((int)(this.scoreAnswerMin + (this.scoreAnswerBase - this.scoreAnswerMin)*(this.timeAnswerMin - this.timeToHitExercise)/this.timeAnswerMin))*scalefactorBonus);
 				if(SystemConfig.getInstance().ModeDebug == true){
 					Debug.Log("score "+this.scoreAnswerBase+" "+this.timeAnswerMin+" "+this.timeToHitExercise+" "+scalefactorBonus+" "+score);
 				}
@@ -234,7 +234,7 @@ public class LevelController : MonoBehaviour {
 			}
 		}
 		else{
-			if(this.timeToHitExercise > (this.timeToHitExercise*0.5f)){
+			if(this.timeToHitExercise <= this.timeAnswerMin){
 				if(this.scalefactorBonus < this.maxlevel5Bonus){
 					this.scalefactorBonus++;
 				}

@@ -111,7 +111,7 @@ public class Ingles2Tests
 		int before = level.score;
 		PlayRound();
 		float t = level.timeToHitExercise;
-		Assert.Equal(2 * (t > 9 ? 2 : (int)(15 * t / 9)), level.score - before);
+		Assert.Equal(2 * (t > 9 ? 2 : (int)(2 + 13 * (9 - t) / 9)), level.score - before);
 		Assert.True(level.timeLeft < left && level.timeLeft > left - 10);
 		Assert.Empty(Host.Errors);
 	}

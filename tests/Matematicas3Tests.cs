@@ -86,7 +86,7 @@ public class Matematicas3Tests
 		int before = Level.score;
 		Throw(true);
 		float t = Level.timeToHitExercise;
-		Assert.Equal(factor * (t > 4.5f ? 2 : (int)(15 * t / 4.5f)), Level.score - before);
+		Assert.Equal(factor * (t > 4.5f ? 2 : (int)(2 + 13 * (4.5f - t) / 4.5f)), Level.score - before);
 	}
 
 	[Theory]
