@@ -68,7 +68,7 @@ public class LineFollowColliderLengua5 : MonoBehaviour
                         {
                             // A door only counts once a head has been picked; touching it first
                             // does nothing.
-                            if (myListPositions.Count > 0 && headAnwerIndex != -1)
+                            if (myListPositions.Count > 0 && headAnwerIndex != -1 && !detectBurrow)
                             {
                                 detectBurrow = true;
                                 // Each door reached adds one to totalHeads, which is compared with
