@@ -396,7 +396,7 @@ public class MapsIngles5 {
 		XCoordinate.Add (cell);
 		
 		cell = new CellIngles5();
-		cell.Answerindex = 0;
+		cell.Answerindex = -1;
 		cell.Cross = false;
 		cell.IndexGameObjectPosition = 6;
 		XCoordinate.Add (cell);
