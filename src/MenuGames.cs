@@ -66,6 +66,7 @@ public class MenuGames : MonoBehaviour {
 	public Texture2D BotonVolverOn;
 	
 	private Texture2D FondoOscuro;
+	private Texture2D FondoColorTextura;
 
 
 	public MenuEndController MenuEndGame;
@@ -225,6 +226,7 @@ public class MenuGames : MonoBehaviour {
 		else{
 			scaleproporcion.x = x/originalWidthproporcion;
 			scaleproporcion.y = y/originalHeightproporcion;
+			factorCorreccionCentro = 0;
 			scaleproporcion.z = 1;
 		}
 	}
@@ -267,6 +269,7 @@ public class MenuGames : MonoBehaviour {
                 {
                     MenuEndController._enabledMenu = false;
                     MenuStartController._enabledMenu = false;
+                    Time.timeScale = 1;
 
                     if (SystemConfig.getInstance().TipoCompilarPlataforma != SystemConfig.CompilarPlataforma.GamesDrop)
                     {
@@ -655,12 +658,13 @@ public class MenuGames : MonoBehaviour {
 	//Funciones ayuda
 
 	private void GUI_FondoColor(Color ColorElegido = new Color(), float alpha = 0){
-		// A new 1x1 texture is created on every call, and this runs every frame while the pause
+		// A single 1x1 texture is reused on every call, and this runs every frame while the pause
 		// menu is open; it also replaces the shared skin's box background.
-		Texture2D BackgroundFinal = new Texture2D(1,1);
-		BackgroundFinal.SetPixel(0, 0, ColorElegido);
-		BackgroundFinal.Apply();
-		GUI.skin.box.normal.background = BackgroundFinal;
+		if (FondoColorTextura == null)
+			FondoColorTextura = new Texture2D(1,1);
+		FondoColorTextura.SetPixel(0, 0, ColorElegido);
+		FondoColorTextura.Apply();
+		GUI.skin.box.normal.background = FondoColorTextura;
 		Color svColor = GUI.color;
 		// Only the alpha changes; the tint keeps the current GUI colour channels.
 		GUI.color = new Color (GUI.color.r, GUI.color.g, GUI.color.b, alpha);

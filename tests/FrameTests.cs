@@ -75,6 +75,13 @@ public class FrameTests
 		Game.Click("ButtonHome-button");
 		Game.ToScene("SceneMain", 1f);
 		Assert.Equal(1f, Time.timeScale);
+
+		Game.Play("SceneMatematicas1-v2");
+		Game.StartLevel();
+		Game.Click("BotonPausaOff");
+		Host.Key(KeyCode.Escape);
+		Game.ToScene("SceneLevels", 1f);
+		Assert.Equal(1f, Time.timeScale);
 		Assert.Empty(Host.Errors);
 	}
 
