@@ -229,6 +229,7 @@ public class MenuManager : MonoBehaviour, WebServiceInterface
 
     Rect recButtonPlay;
     Texture2D FondoOscuro;
+    Texture2D styleBoxBackGround;
     /// <summary>
     /// While true, the HUD buttons still draw but their actions are ignored. It is static, so it
     /// keeps its value across scene loads.
@@ -343,6 +344,7 @@ public class MenuManager : MonoBehaviour, WebServiceInterface
             // This branch is reached only when the ratios compare exactly equal as floats.
             scaleproporcion.x = rx / originalWidthproporcion;
             scaleproporcion.y = ry / originalHeightproporcion;
+            factorCorreccionCentro = 0;
             scaleproporcion.z = 1;
             
         }
@@ -523,6 +525,7 @@ public class MenuManager : MonoBehaviour, WebServiceInterface
                     if (showPanelGamesSubject)
                     {
                         this.showPanelGamesSubject = false;
+                        blockBackground = false;
                     }
                     else
                     {
@@ -553,6 +556,7 @@ public class MenuManager : MonoBehaviour, WebServiceInterface
                 PlayerController.getInstance()._login = false;
                 PlayerController.getInstance()._enanoActual = new Enano();
                 this.showPanelGamesSubject = false;
+                blockBackground = false;
 
                 Application.LoadLevel("SceneLogin");
             }
@@ -1492,9 +1496,12 @@ public class MenuManager : MonoBehaviour, WebServiceInterface
     //Color de fondo de ventana
     void GUI_FondoColor(Color ColorElegido = new Color(), float alpha = 0f)
     {
-        // A new 1x1 texture is created on each call. Assigning it to GUI.skin.box changes the box
-        // style of the active skin.
-        Texture2D styleBoxBackGround = new Texture2D(1, 1);
+        // A single 1x1 texture is created once and refilled on each call. Assigning it to
+        // GUI.skin.box changes the box style of the active skin.
+        if (styleBoxBackGround == null)
+        {
+            styleBoxBackGround = new Texture2D(1, 1);
+        }
         styleBoxBackGround.SetPixel(0, 0, ColorElegido);
         styleBoxBackGround.Apply();
         GUI.skin.box.normal.background = styleBoxBackGround;

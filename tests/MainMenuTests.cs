@@ -160,6 +160,10 @@ public class MainMenuTests
 	{
 		using (Game.InMain())
 		{
+			Tap("Primaria2");
+			Tap("Lengua");
+			Host.Key(KeyCode.Escape);
+			Host.Key(KeyCode.Escape);
 			Game.Click("ButtonHelp");
 			Assert.True(Shows("BackgroundHelp2"));
 			Host.TapGUI(new Vector2(512, 40));
