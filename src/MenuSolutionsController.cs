@@ -52,8 +52,7 @@ public class MenuSolutionsController : MonoBehaviour
 	public static int _levelSolution = 0;
 
 	/// <summary>
-	/// Once set, this flag is never cleared, so after one level without help the overlay never
-	/// shows again for this component's lifetime.
+	/// Set when the current level has no help; it is cleared each time Update checks a level.
 	/// </summary>
 	private bool exitsolution = false;
 	private bool showmenusolutions = false;
@@ -138,6 +137,7 @@ public class MenuSolutionsController : MonoBehaviour
 	{
 		if (_enabledMenuSolutions) {
 
+			exitsolution = false;
 			switch (_levelSolution) {
 			case 1:
 				if(!showSolutionsLevel1)
