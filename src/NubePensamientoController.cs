@@ -33,10 +33,11 @@ public class NubePensamientoController : MonoBehaviour {
 	
 	private IEnumerator CerrarDentroDe(float sec)
 	{
+		GameObject globo = ActualGO;
 		yield return new WaitForSeconds(sec);
 
-		ActualGO.animation.Stop();
-		ActualGO.animation.Play("CerrarGloboDespiece");
+		globo.animation.Stop();
+		globo.animation.Play("CerrarGloboDespiece");
 		AudioManager.PlayFX("DesaparicionNube");
 	}
 	
