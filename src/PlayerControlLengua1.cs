@@ -245,7 +245,7 @@ public class PlayerControlLengua1 : MonoBehaviour
         }
         // Multiplying by h means force is added only while speed in the pressed direction is under
         // maxSpeed; with h = 0 the test passes but the force is zero.
-        if (Mathf.Abs(h*rigidbody2D.velocity.x) < maxSpeed)
+        if (h*rigidbody2D.velocity.x < maxSpeed)
         {
             rigidbody2D.AddForce(Vector2.right * h * moveForce * Time.deltaTime);
             if (grounded)
