@@ -42,9 +42,10 @@ public class ProgressBarTimerGameControllerGeneric : MonoBehaviour
 	
 	public void GetGameObjectPosition ()
 	{
-		// Screen y from WorldToScreenPoint grows upward while GUI y grows downward, so the bar
-		// lands mirrored vertically unless the caller adjusts.
-		posBarFull = Camera.main.WorldToScreenPoint(transform.position);
+		// Screen y from WorldToScreenPoint grows upward while GUI y grows downward, so y is
+		// flipped to GUI space.
+		Vector3 screenPos = Camera.main.WorldToScreenPoint(transform.position);
+		posBarFull = new Vector2(screenPos.x, Screen.height - screenPos.y);
 		
 	}
 	
