@@ -34,12 +34,14 @@ public class ReloginMenuController : MonoBehaviour {
         public GUISkin GUISkinBlock;
         GUIStyle GUIStyleBlock;
         /// <summary>
-        /// This is the whole 1920x1080 design area, so the notice window covers the full screen.
+        /// This is the whole 1920x1080 design area. When drawn, its width is the visible design
+        /// width, 1920 - 2 * factorCorreccionCentro, so the notice window covers the full screen.
         /// </summary>
         Rect rctWindow1 = new Rect(0, 0, 1920, 1080);
         public GUISkin guiSkinAlertReloginAdvise;
         bool relogin= false;
         GameObject GESoundManagerBackGround;
+        Texture2D fondoOscuro;
         /// <summary>
         /// SoundManagerBackGround must exist when this runs, because the click handlers call
         /// GetComponent on it with no null check.
@@ -80,6 +82,7 @@ public class ReloginMenuController : MonoBehaviour {
 			}else{
 				scale.x = ScreenWidth/originalWidth; // calculate h scale change.
 				scale.y = ScreenHeight/originalHeight; // calculate v scale change
+				factorCorreccionCentro = 0;
 				scale.z = 1;
 			}
 				
@@ -244,7 +247,7 @@ public class ReloginMenuController : MonoBehaviour {
 
             // Drawn after everything else so the notice window lies above the menu.
             if(showAlertRelogin)
-                GUI.Window(1, rctWindow1, AlertReloginBlockWindow, "", GUIStyleBlock);
+                GUI.Window(1, new Rect(rctWindow1.x, rctWindow1.y, rctWindow1.width - 2 * factorCorreccionCentro, rctWindow1.height), AlertReloginBlockWindow, "", GUIStyleBlock);
             
             //Restauramos depth y matriz GUI
             GUI.matrix = svMat;
@@ -260,20 +263,20 @@ public class ReloginMenuController : MonoBehaviour {
         void GUIAlerRelogintAdvise()
         {
             GUI_FondoColor(Color.black, 0.7f);
-            // The 800x800 panel is centred in design space: x = 960 - 400 = 560 and y = 540 - 400
-            // = 140.
-            GUI.DrawTexture(new Rect(originalWidth / 2 - 400, originalHeight / 2 - 400, 800, 800), tAlertBackgroundRelogin, ScaleMode.StretchToFill, true, 10);
+            // The 800x800 panel is centred on the corrected centre: x = 960 - factor - 400 and
+            // y = 540 - 400 = 140.
+            GUI.DrawTexture(new Rect(originalWidth / 2 - factorCorreccionCentro - 400, originalHeight / 2 - 400, 800, 800), tAlertBackgroundRelogin, ScaleMode.StretchToFill, true, 10);
             GUIStyle estilotext = new GUIStyle();
             // GetStyle returns the skin's own style, so the font size set here stays on the skin
             // for every other user of it.
             estilotext = guiSkinAlertReloginAdvise.GetStyle("label");
             estilotext.fontSize = 45;
-            GUI.Label(new Rect(originalWidth / 2 - 380, originalHeight / 2 - 340, 780, 200), LanguageController.getInstance().AlertYouNeedInternet,
+            GUI.Label(new Rect(originalWidth / 2 - factorCorreccionCentro - 380, originalHeight / 2 - 340, 780, 200), LanguageController.getInstance().AlertYouNeedInternet,
                 estilotext);
             GUIStyle estilo = new GUIStyle();
             estilo = guiSkinAlertReloginAdvise.GetStyle("button");
             estilo.fontSize = 40;
-            if (GUI.Button(new Rect(originalWidth / 2 - 250, originalHeight / 2 + 120, 500, 120), LanguageController.getInstance().ButtonAcceptLowCase, estilo))
+            if (GUI.Button(new Rect(originalWidth / 2 - factorCorreccionCentro - 250, originalHeight / 2 + 120, 500, 120), LanguageController.getInstance().ButtonAcceptLowCase, estilo))
             {
                 GESoundManagerBackGround.GetComponent<AudioManager>().PlayFX("Siguiente");
                 // The empty Enano is saved before SceneLogin loads, so the cleared player is what
@@ -288,7 +291,8 @@ public class ReloginMenuController : MonoBehaviour {
         //Metodo para rellenar el fondo de ventana modal con un color y porcentaje de opacidad que asignemos
         void GUI_FondoColor(Color ColorElegido = new Color(), float alpha = 0)
         {
-            Texture2D fondoOscuro = new Texture2D(1, 1);
+            if (fondoOscuro == null)
+                fondoOscuro = new Texture2D(1, 1);
             fondoOscuro.SetPixel(0, 0, ColorElegido);
             fondoOscuro.Apply();
             // This changes the box background of the current skin, so later GUI.Box calls with
@@ -297,7 +301,7 @@ public class ReloginMenuController : MonoBehaviour {
             Color alphaAntiguo = GUI.color;
             // Only alpha is replaced, and the previous GUI.color is restored right after the box.
             GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);
-            GUI.Box(new Rect(0, 0, originalWidth, originalHeight), GUIContent.none);
+            GUI.Box(new Rect(0, 0, originalWidth - 2 * factorCorreccionCentro, originalHeight), GUIContent.none);
             GUI.color = alphaAntiguo;
         } 
 
