@@ -65,6 +65,7 @@ public class SceneGamesDropMenuControllerEnd : MonoBehaviour
 		} else {
 			scale.x = tempWidth / originalWidth;
 			scale.y = tempHeight/ originalHeight;
+			factorCorreccionCentro = 0;
 			scale.z = 1;
 		}
 	}
