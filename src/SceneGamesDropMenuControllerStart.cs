@@ -111,6 +111,7 @@ public class SceneGamesDropMenuControllerStart : MonoBehaviour
         {
 
             scale.x = w / originalWidth;
+            factorCorreccionCentro = 0.0f;
             scale.y = h / originalHeight;
             scale.z = 1;
 
