@@ -52,7 +52,7 @@ public class ThrowLengua3 : MonoBehaviour {
 	}
 	
 	void  DesactivarResplandor () {
-		LeanTween.cancel(gameObject);
+		LeanTween.cancel(Resplandor.gameObject);
 		lvl1lengua3.AudioManager.SetToggle("Atraccion", false);
 		Resplandor.enabled = false;
 	}
@@ -60,7 +60,6 @@ public class ThrowLengua3 : MonoBehaviour {
 	void OnMouseDown () {
 		if(!lvl1lengua3.waitToFinish){
 			Vector3 mousePos = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, lvl1lengua3.levelpos.z));
-			ActivarResplandor();
 			touchPos = new Vector2 (mousePos.x, mousePos.y);
 			if (!grabbing && !pickobj) {
 				hit = Physics2D.Raycast (mousePos, new Vector2(0,0));
@@ -83,6 +82,7 @@ public class ThrowLengua3 : MonoBehaviour {
 							}
 						}
 						grabbing = true;
+						ActivarResplandor();
 					}
 			}
 		}
