@@ -330,7 +330,7 @@ public class WebServiceController : MonoBehaviour {
 
 		var www = new WWW(SystemConfig.getInstance()._url + _urlLogin, form);
 		
-		StartCoroutine(WaitForLogin(www));
+		StartCoroutine("WaitForLogin", www);
 	}
 	
 	public void sendMetrics()
