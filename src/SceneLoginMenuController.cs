@@ -151,6 +151,7 @@ public class SceneLoginMenuController : MonoBehaviour
 		}else{
 			scale.x = anchopantalla / originalWidth; // calculate hor scale
 			scale.y = altopantalla / originalHeight; // calculate vert scale
+			factorCorreccionCentro = 0;
 			scale.z = 1;
 		}
 	}
