@@ -1,5 +1,6 @@
-// The main menu (SceneMain), the level screen (SceneLevels), the GamesDrop screens and, until their
-// issues fill them, the game scenes, as the scene files would hold them.
+// The main menu (SceneMain), the level screen (SceneLevels), the GamesDrop screens and each game
+// scene's place in the build order (a bare camera that the game's own scene file replaces), as the
+// scene files would hold them.
 using EngineHost;
 using UnityEngine;
 
