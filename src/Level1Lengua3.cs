@@ -281,18 +281,7 @@ public class Level1Lengua3 : LevelController {
 						}
 					}
 					if (!ans_in_comets) {
-						int d = -1;
-						for (int l = 0; l < Comets.Count && d < 0; l++) {
-							bool is_answer = false;
-							for (int m = 0; m < actualJugadaRespuestas [i].indicerespuestacorrecta.Count; m++) {
-								if (Comets [l].AsteroidNumber == actualJugadaRespuestas [i].indicerespuestacorrecta [m]) {
-									is_answer = true;
-								}
-							}
-							if (!is_answer) {
-								d = l;
-							}
-						}
+						int d = Comets.FindIndex (c => !actualJugadaRespuestas [i].indicerespuestacorrecta.Contains (c.AsteroidNumber));
 						if (d >= 0) {
 							GameObject delete_comet = GameObject.Find (Comets [d].Asteroid.name);
 							Destroy (delete_comet);
