@@ -179,6 +179,7 @@ public class DragShotMoverIngles4 : MonoBehaviour {
 		{
 			fart = false;
 			if (pauseOnDrag) Time.timeScale = 1f;
+			if(GEArrow != null) GEArrow.SetActive(false);
 			
 			// The two ping-pong tweens run one after the other, each 0.05 s out and back, which
 			// gives a quick squash and stretch of the hen's X scale.

@@ -102,6 +102,7 @@ public class Ingles4Tests
 		Host.DragObject(Hen, Hen.transform.position + new Vector3(1.5f, -1.5f, 0));
 		Assert.Null(Host.FindAny("GEBulletIngles4"));
 		Assert.Equal(1f, Time.timeScale);
+		Assert.False(Hen.GetComponent<DragShotMoverIngles4>().GEArrow.activeSelf);
 		float left = Level.timeLeft;
 		Host.RunSeconds(1);
 		Assert.True(Level.timeLeft < left);
