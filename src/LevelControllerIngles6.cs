@@ -62,7 +62,7 @@ public class LevelControllerIngles6 : LevelController {
     public GameObject GESatelite;
     /// <summary>
     /// Position within indicerecogerpalabra of the next word the player must eat; returns to 0 when
-    /// a sentence is finished.
+    /// a sentence is finished or another is drawn.
     /// </summary>
     private int indexAnswerToRight;
     public bool controlTouchLimit = false;
@@ -631,6 +631,7 @@ public class LevelControllerIngles6 : LevelController {
     {
         actualJugadaRespuestas.RemoveAt(move);
         move = Random.Range(0, actualJugadaRespuestas.Count);
+        indexAnswerToRight = 0;
         SetAnswers(actualJugadaRespuestas[move]);
         SetQuestion(actualJugadaRespuestas[move]);
     }

@@ -162,6 +162,7 @@ public class Ingles6Tests
 		Assert.True(Host.RunUntil(Ready, 10f));
 		Vector3 start = Head.transform.position;
 		string asked = Question;
+		Eat(0);
 		Steer(Wall, () => Lives == 2);
 		Host.Frame();
 		Assert.Empty(Words);
@@ -170,6 +171,9 @@ public class Ingles6Tests
 		Assert.True(Host.RunUntil(Ready, 5f), "no new snake");
 		Assert.Equal(start, Head.transform.position);
 		Assert.NotEqual(asked, Question);
+		// The new sentence is eaten from its first word again.
+		Eat(0);
+		Assert.Equal(2, Lives);
 		Bite(() => Lives == 1);
 		Assert.Equal(1, Lives);
 		Assert.True(Host.RunUntil(Ready, 5f), "no new snake");
