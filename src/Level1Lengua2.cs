@@ -326,13 +326,13 @@ public class Level1Lengua2 : LevelController {
                 nextword = false;
                 i = UnityEngine.Random.Range(0, actualJugadaRespuestas.Count);
                 if (leveleasy) {
-                    // Entries that are not played are not removed from the list, so they can be
-                    // drawn and added to aciertos again on a later recursive call.
+                    // Entries below 24 are saved unplayed and removed, so each is saved once.
                     if (actualJugadaRespuestas[i].id > 23 && actualJugadaRespuestas[i].id < 67) {
                         creatingnextword(i);
 
                     } else if (actualJugadaRespuestas[i].id < 24) {
                         aciertos.Add(actualJugadaRespuestas[i]);
+                        actualJugadaRespuestas.RemoveAt(i);
                         LevelCustom(true);
                     } else {
                     
@@ -344,6 +344,7 @@ public class Level1Lengua2 : LevelController {
                         creatingnextword(i);
                     } else {
                         aciertos.Add(actualJugadaRespuestas[i]);
+                        actualJugadaRespuestas.RemoveAt(i);
                         LevelCustom(true);
                     }
                 } else if (leveleasy && levelhard) {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using EngineHost;
 using UnityEngine;
 using Xunit;
@@ -91,6 +92,8 @@ public class Lengua2Tests
 		List<string> playable = new JugadasLevelLengua2().LevelMoves1.FindAll(j => j.id > 23 && (levelNumber > 2 || j.id < 67)).ConvertAll(j => j.pregunta);
 		playable.Sort(); seen.Sort();
 		Assert.Equal(playable, seen);
+		// The one-syllable words go to the saved words unplayed, each once.
+		Assert.Equal(level.aciertos.Count, level.aciertos.Distinct().Count());
 
 		// Stage two: the wrong hippo spits the fruit back to the bag; the right ones eat every word.
 		Game.Click("JUGAR");
